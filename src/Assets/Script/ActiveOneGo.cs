@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ActiveOneGo : MonoBehaviour
+{
+    public GameObject Go;
+    public void Open()
+    {
+         
+        Go.SetActive(true);
+    }
+}

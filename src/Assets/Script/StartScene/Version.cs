@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Version : MonoBehaviour
+{
+    void Start()
+    {
+        GetComponent<Text>().text = Application.version + " Evrivo";
+    }
+
+}

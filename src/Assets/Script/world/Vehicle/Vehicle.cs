@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class Vehicle : MonoBehaviour
+{
+    public const string BikeModel = "BikeModel";
+    public const string ElectroCarModel = "ElectroCarModel";
+
+    public GameObject BikeGo, ElectroCarGo;
+
+    void Start()
+    {
+        if (PlayerPrefs.GetInt(BikeModel) == 1)
+        {
+            BikeGo.SetActive(true);
+        }
+        else
+        {
+            BikeGo.SetActive(false);
+        }
+
+        if (PlayerPrefs.GetInt(ElectroCarModel) == 1)
+        {
+            ElectroCarGo.SetActive(true);
+        }
+        else
+        {
+            ElectroCarGo.SetActive(false);
+        }
+    }
+
+
+}

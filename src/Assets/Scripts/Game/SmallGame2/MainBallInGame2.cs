@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class MainBallInGame2 : MonoBehaviour {
+
+    private void OnCollisionEnter2D (Collision2D collision) {
+        if (collision.gameObject.name.Contains ("SpawnBall")) {
+            SmallGame2Controller.HitTime++;
+        }
+    }
+
+    public GameObject GameOver;
+
+    private void OnBecameInvisible () {
+        SmallGame2Controller.ifGame2Over = true;
+        Instantiate (GameOver);
+        Destroy (gameObject);
+    }
+}
