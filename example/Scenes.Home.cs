@@ -1,0 +1,17 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public static partial class Scenes
+{
+    static void BuildHome(string name)
+    {
+        var hud = Hud.Build();
+        var scenePoint = Kit.Go("ScenePoint").AddComponent<ScenePoint>();
+        scenePoint.IfHaveTwoPoint = true;
+        scenePoint.CurrentPoint1 = new Vector2Int(0, 0);
+        scenePoint.CurrentPoint2 = new Vector2Int(40, 30);
+        HomeLife(name, hud, scenePoint.gameObject);
+        HomeWork(name, hud);
+        hud.Finish();
+    }
+}

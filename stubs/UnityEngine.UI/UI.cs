@@ -1,0 +1,30 @@
+// Stand-in for Unity's UI package (UnityEngine.UI): the components keep the values the scripts set and draw nothing.
+namespace UnityEngine.UI
+{
+    public class Graphic : MonoBehaviour
+    {
+        public Color color = Color.white;
+    }
+
+    public class Text : Graphic
+    {
+        public string text = "";
+        public int fontSize = 14;
+    }
+
+    public class Image : Graphic { }
+
+    public class Button : MonoBehaviour { }
+
+    public class InputField : MonoBehaviour
+    {
+        public string text = "";
+    }
+
+    public class Outline : MonoBehaviour
+    {
+        public Color effectColor = Color.black;
+    }
+
+    public class Mask : MonoBehaviour { }
+}
