@@ -482,8 +482,8 @@ public class Develop : MonoBehaviour
             PlayerPrefs.SetString(GameName_InDev, tempName);
             AddNewGameNameBG.SetActive(false);
             AddNewGameType1BG.SetActive(true);
+            PlayerPrefs.SetInt(DevProgressPage, 2);
         }
-        PlayerPrefs.SetInt(DevProgressPage, 2);
     }
 
     public void AddNewGameType1_OBtn()
