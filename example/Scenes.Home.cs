@@ -12,6 +12,7 @@ public static partial class Scenes
         scenePoint.CurrentPoint2 = new Vector2Int(40, 30);
         HomeLife(name, hud, scenePoint.gameObject);
         HomeWork(name, hud);
+        HomeDoor(hud, scenePoint.gameObject);
         hud.Finish();
     }
 }
