@@ -60,6 +60,11 @@ public class Hud
         Kit.Label("ThanksText", panel.ThanksPanel, "感谢游玩");
         panel.OpenAudio = Kit.Button("OpenAudio", setting);
         panel.CloseAudio = Kit.Button("CloseAudio", setting);
+
+        var help = Kit.Go("HelpPage", hud.Canvas, false);
+        Kit.Label("HelpText", help, "点击家具和地点来行动");
+        Kit.Closer("HelpClose", help, help);
+        Kit.Button("HelpBtn", hud.Canvas).AddComponent<ActiveOneGo>().Go = help;
         return hud;
     }
 

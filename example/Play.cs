@@ -13,9 +13,10 @@ public static class Play
 {
     public const float Frame = 1f / 60;
 
-    public static void Start(string scene = "Prepare")
+    public static void Start(string scene = "Prepare", Action setup = null)
     {
         Engine.Reset();
+        setup?.Invoke();
         Engine.BuildScene = Scenes.Build;
         SceneManager.LoadScene(scene);
         Engine.Step(Frame);

@@ -7,8 +7,7 @@ public static class Program
     public static void Main(string[] args)
     {
         string save = args.Length > 0 ? args[0] : null;
-        Play.Start();
-        if (save != null) Engine.LoadPrefs(save);
+        Play.Start("Prepare", () => { if (save != null) Engine.LoadPrefs(save); });
         Console.WriteLine("scene loaded: Prepare");
         string line;
         while ((line = Console.ReadLine()) != null)

@@ -13,6 +13,11 @@ public static partial class Scenes
         HomeLife(name, hud, scenePoint.gameObject);
         HomeWork(name, hud);
         HomeDoor(hud, scenePoint.gameObject);
+        var player = Kit.Go("Player");
+        player.AddComponent<Animator>();
+        var dance = Kit.Button("Dance", hud.Canvas).AddComponent<ChangeGoAnimation>();
+        dance.GO = player;
+        dance.animator = new RuntimeAnimatorController { name = "Dance" };
         hud.Finish();
     }
 }
