@@ -86,8 +86,8 @@ public static class Play
     {
         for (var t = go.transform; t != null; t = t.parent)
             if (t.localScale.x == 0) return "(" + go.name + " is not on screen)\n";
-        var button = go.GetComponent<Button>();
-        if (button != null && !button.enabled) return "(" + go.name + " is disabled)\n";
+        var button = go.GetComponentInParent<Button>();
+        if (button != null && !button.enabled) return "(" + button.name + " is disabled)\n";
         foreach (var c in go.GetComponents<Component>())
         {
             var m = c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.Static);
