@@ -119,7 +119,7 @@ public static class Play
             else if (pair.Value != old) output.AppendLine("  " + Path(go) + ": " + old + " → " + pair.Value);
         }
         foreach (var go in before.Keys.Where(g => !now.ContainsKey(g)))
-            if (go.transform.parent == null || now.ContainsKey(go.transform.parent.gameObject) || !before.ContainsKey(go.transform.parent.gameObject))
+            if (go.transform.parent is null || now.ContainsKey(go.transform.parent.gameObject) || !before.ContainsKey(go.transform.parent.gameObject))
                 output.AppendLine("hidden " + go.name);
         return output.ToString();
     }

@@ -16,9 +16,21 @@ namespace UnityEngine.UI
 
     public class Button : MonoBehaviour { }
 
+    // What is typed shows in its textComponent (the child Text), as in Unity.
     public class InputField : MonoBehaviour
     {
-        public string text = "";
+        public Text textComponent;
+        string value = "";
+
+        public string text
+        {
+            get { return value; }
+            set
+            {
+                this.value = value ?? "";
+                if (textComponent != null) textComponent.text = this.value;
+            }
+        }
     }
 
     public class Outline : MonoBehaviour
