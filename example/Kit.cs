@@ -60,6 +60,7 @@ public class Hud
         Kit.Label("ThanksText", panel.ThanksPanel, "感谢游玩");
         panel.OpenAudio = Kit.Button("OpenAudio", setting);
         panel.CloseAudio = Kit.Button("CloseAudio", setting);
+        Kit.Button("RestartGame", setting, "重新开始").AddComponent<Restart>();
 
         var help = Kit.Go("HelpPage", hud.Canvas, false);
         Kit.Label("HelpText", help, "点击家具和地点来行动");

@@ -33,6 +33,7 @@ public static class Play
         line = line.Split('#')[0].Trim();
         if (line == "") return "";
         var words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+        string rest = line.Substring(words[0].Length).Trim();
         var before = Snapshot();
         string scene = SceneManager.GetActiveScene().name;
         var output = new StringBuilder();
@@ -42,14 +43,14 @@ public static class Play
             {
                 case "click": output.Append(Click(Find(words[1]), words[2], words.Length > 3 ? words[3] : null)); Wait(Frame); break;
                 case "type": Find(words[1]).GetComponent<InputField>().text = line.Substring(line.IndexOf(words[1]) + words[1].Length).Trim(); Wait(Frame); break;
-                case "open": Find(words[1], true).SetActive(true); Wait(Frame); break;
-                case "close": Find(words[1], true).SetActive(false); Wait(Frame); break;
+                case "open": Find(rest, true).SetActive(true); Wait(Frame); break;
+                case "close": Find(rest, true).SetActive(false); Wait(Frame); break;
                 case "wait": Wait(float.Parse(words[1], CultureInfo.InvariantCulture)); break;
                 case "mouse": Engine.Press(new Vector3(Number(words[1]), Number(words[2]))); Wait(Frame); break;
                 case "drag": Engine.Drag(Number(words[1]), Number(words[2])); Wait(Frame); break;
                 case "hit": Engine.Collide(Find(words[1]), Find(words[2])); Wait(Frame); break;
-                case "offscreen": Engine.Send(Find(words[1]), "OnBecameInvisible"); Wait(Frame); break;
-                case "show": return Show(Find(words[1], true));
+                case "offscreen": Engine.Send(Find(rest), "OnBecameInvisible"); Wait(Frame); break;
+                case "show": return Show(Find(rest, true));
                 case "prefs": return string.Join("\n", Engine.Prefs.Where(p => words.Length < 2 || p.Key == words[1]).Select(p => p.Key + " = " + p.Value));
                 case "scene": return "scene " + scene + ": " + string.Join(", ", Engine.Objects.Where(g => g.activeInHierarchy).Select(g => g.name).Distinct());
                 default: return "unknown command: " + words[0];
@@ -59,7 +60,11 @@ public static class Play
         {
             return "cannot: " + line;
         }
-        if (SceneManager.GetActiveScene().name != scene) output.AppendLine("scene loaded: " + SceneManager.GetActiveScene().name);
+        if (SceneManager.GetActiveScene().name != scene)
+        {
+            Wait(Frame);
+            output.AppendLine("scene loaded: " + SceneManager.GetActiveScene().name);
+        }
         else output.Append(Changes(before));
         return output.ToString().TrimEnd();
     }
@@ -132,7 +137,7 @@ public static class Play
 
     static string Show(GameObject go)
     {
-        var output = new StringBuilder(go.name + (go.activeInHierarchy ? " (shown)" : " (hidden)"));
+        var output = new StringBuilder(go.name + (go.activeInHierarchy ? " (shown) at " : " (hidden) at ") + go.transform.position);
         foreach (var text in go.GetComponentsInChildren<Text>()) output.Append("\n  " + text.name + ": " + text.text);
         return output.ToString();
     }

@@ -12,8 +12,8 @@ public static class Program
         string line;
         while ((line = Console.ReadLine()) != null)
         {
-            string output = Play.Run(line);
             if (line.Trim().Length > 0 && !line.TrimStart().StartsWith("#")) Console.WriteLine("> " + line.Trim());
+            string output = Play.Run(line);
             if (output != "") Console.WriteLine(output);
         }
         if (save != null) Engine.SavePrefs(save);
