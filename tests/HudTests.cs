@@ -41,6 +41,7 @@ public class HudTests
         Play.Wait(0.1f);
         Assert.Equal(0, MoneyProperty.GetMoney());
         Assert.Equal(1, PlayerPrefs.GetInt(GameOver.GameOverKey));
+        Prepare.playStartNum = 1;
         Play.Run("click GameOver RestartBtn");
         Assert.Equal("Prepare", SceneManager.GetActiveScene().name);
         Assert.False(PlayerPrefs.HasKey("Money"));
