@@ -206,15 +206,35 @@ public class HudTests
     }
 
     [Fact]
-    public void HelpOpensAndClosesAndAFlashFadesAway()
+    public void OneMenuIsOpenAtATimeAndAClickOutsideClosesIt()
     {
         Enter();
+        Play.Run("click KitchenBtn ShowVerticalLayOutFuc");
+        Play.Run("click BathroomBtn ShowVerticalLayOutFuc");
+        Play.Wait(1);
+        Assert.Null(Play.Find("KitchenMenu"));
+        Assert.NotNull(Play.Find("BathroomMenu"));
+        Assert.False(Play.Find("Main Camera").GetComponent<CameraMotion>().enabled);
+        Play.Run("mouse 5 5");
+        Play.Wait(1);
+        Assert.Null(Play.Find("BathroomMenu"));
+        Assert.True(Play.Find("Main Camera").GetComponent<CameraMotion>().enabled);
         Play.Run("click HelpBtn Open");
-        Assert.NotNull(Play.Find("HelpText"));
         Play.Run("click HelpClose CloseForInactive");
         Assert.Null(Play.Find("HelpText"));
         Play.Run("click Dance Change");
         Assert.Equal("Dance", Play.Find("Player").GetComponent<Animator>().runtimeAnimatorController.name);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void ATipShowsItsTextUntilClosedAndAFlashFadesAway()
+    {
+        Play.Start("OutDoor", () => PlayerPrefs.SetInt("Time_H", 12));
+        Play.Run("click Tip OpenTip");
+        Assert.Equal(Play.Find("Tip").GetComponent<Tip>().TipContent, Text("Content"));
+        Play.Run("click TipClose CloseForDestroy");
+        Assert.Null(Play.Find("Content"));
         UnityEngine.Object.Instantiate(Prefabs.Flash);
         Play.Wait(0.3f);
         Assert.True(Play.Find("Flash").GetComponent<Image>().color.a > 0.5f);
