@@ -164,7 +164,7 @@ public class HudTests
     }
 
     [Fact]
-    public void AChatBubbleShowsItsSpeakerAndASecondOneClosesTheFirst()
+    public void AChatBubbleShowsItsSpeakerStaysAcrossScenesAndASecondOneClosesTheFirst()
     {
         Enter();
         ChatImage.chatImageArr.Clear();
@@ -174,6 +174,9 @@ public class HudTests
         Assert.Equal("吃饭了吗", Text("ChatText"));
         ChatImage.ShowOneChat(Prefabs.Chat, "我", "吃了");
         Play.Wait(1);
+        Assert.Equal(new[] { "我" }, Texts("ChatName"));
+        SceneManager.LoadScene("OutDoor");
+        Play.Wait(0.1f);
         Assert.Equal(new[] { "我" }, Texts("ChatName"));
         Play.Run("click ChatImage Close");
         Play.Wait(1);

@@ -8,7 +8,7 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get; internal set; }
-        public static float time { get; internal set; }
+        internal static float time;
     }
 
     public enum TouchPhase { Began, Moved }
@@ -54,7 +54,7 @@ namespace UnityEngine
 
     public static class Debug
     {
-        public static void Log(object message) { Engine.Logged?.Invoke(message?.ToString()); }
+        public static void Log(object message) { }
     }
 
     public static class PlayerPrefs
@@ -126,8 +126,7 @@ namespace UnityEngine
     public class Rigidbody2D : Component
     {
         public Vector2 velocity;
-        public float mass = 1;
-        public void AddForce(Vector2 force) { velocity += force * (0.02f / mass); }
+        public void AddForce(Vector2 force) { velocity += force * 0.02f; }
     }
 
     public class Collision2D

@@ -25,7 +25,6 @@ namespace UnityEngine
         public override bool Equals(object other) { return other is Object o ? this == o : other is null && destroyed; }
         public override int GetHashCode() { return base.GetHashCode(); }
         public static implicit operator bool(Object o) { return o != null; }
-        public override string ToString() { return name; }
 
         public static T Instantiate<T>(T original) where T : Object { return Engine.Clone(original, null, null, null); }
         public static T Instantiate<T>(T original, Transform parent) where T : Object { return Engine.Clone(original, parent, null, null); }
