@@ -16,22 +16,11 @@ public class Hud
     public static Hud Build()
     {
         var hud = new Hud();
-        var camera = Kit.Go("Main Camera");
-        camera.tag = "MainCamera";
-        camera.AddComponent<Camera>().orthographicSize = 13;
+        var camera = Kit.MainCamera();
         camera.AddComponent<CameraMotion>();
         camera.transform.position = new Vector3(0, 60, 0);
         hud.Canvas = Kit.Go("Canvas");
-
-        var rentTime = Kit.Label("RentTimeText", hud.Canvas);
-        var money = Kit.Go("MoneyProperty", hud.Canvas);
-        money.AddComponent<AudioSource>();
-        hud.Money = money.AddComponent<MoneyProperty>();
-        hud.Money.MoneyText = Kit.Label("MoneyText", money);
-        hud.Money.RentText = Kit.Label("RentText", money);
-        hud.Money.RentTimeText = rentTime;
-        hud.Money.Caution = Prefabs.Caution;
-        hud.Money.GameOverGo = Prefabs.GameOver;
+        hud.Money = Kit.Wallet(hud.Canvas);
 
         var property = Kit.Go("Property", hud.Canvas);
         hud.Property = property.AddComponent<Property>();
@@ -48,7 +37,7 @@ public class Hud
         hud.Time.TimeText = Kit.Label("TimeText", time);
         hud.Time.WeekText = Kit.Label("WeekText", time);
         hud.Time.property = hud.Property;
-        hud.Time.RentTimeText = rentTime;
+        hud.Time.RentTimeText = hud.Money.RentTimeText;
         hud.Time.Money = hud.Money;
         hud.Time.CautionCanvas_Go = Prefabs.Caution;
 
@@ -89,6 +78,27 @@ public static class Kit
         if (parent != null) go.transform.parent = parent.transform;
         go.SetActive(active);
         return go;
+    }
+
+    public static GameObject MainCamera()
+    {
+        var camera = Go("Main Camera");
+        camera.tag = "MainCamera";
+        camera.AddComponent<Camera>().orthographicSize = 13;
+        return camera;
+    }
+
+    // MoneyProperty with its texts; prices, rent and the mini games' shots are paid from it.
+    public static MoneyProperty Wallet(GameObject canvas)
+    {
+        var wallet = Go("MoneyProperty", canvas);
+        wallet.AddComponent<AudioSource>();
+        var money = wallet.AddComponent<MoneyProperty>();
+        money.MoneyText = Label("MoneyText", wallet);
+        money.RentText = Label("RentText", wallet);
+        money.RentTimeText = Label("RentTimeText", wallet);
+        money.GameOverGo = Prefabs.GameOver;
+        return money;
     }
 
     public static Text Label(string name, GameObject parent, string text = "")

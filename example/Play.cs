@@ -42,7 +42,7 @@ public static class Play
             switch (words[0])
             {
                 case "click": output.Append(Click(Find(words[1]), words[2], words.Length > 3 ? words[3] : null)); Wait(Frame); break;
-                case "type": Find(words[1]).GetComponent<InputField>().text = line.Substring(line.IndexOf(words[1]) + words[1].Length).Trim(); Wait(Frame); break;
+                case "type": Find(words[1]).GetComponent<InputField>().text = rest.Substring(words[1].Length).Trim(); Wait(Frame); break;
                 case "open": Find(rest, true).SetActive(true); Wait(Frame); break;
                 case "close": Find(rest, true).SetActive(false); Wait(Frame); break;
                 case "wait": Wait(float.Parse(words[1], CultureInfo.InvariantCulture)); break;

@@ -3,11 +3,13 @@ using UnityEngine.UI;
 
 public static partial class Scenes
 {
+    static readonly Vector2Int GameRoomPoint = new Vector2Int(300, 400);
+
     static void GameRoom()
     {
         var hud = Hud.Build();
         var scenePoint = Kit.Go("ScenePoint").AddComponent<ScenePoint>();
-        scenePoint.CurrentPoint1 = new Vector2Int(300, 400);
+        scenePoint.CurrentPoint1 = GameRoomPoint;
         var room = Kit.Go("GameRoom", hud.Canvas);
         room.AddComponent<GameRoom>().ScoreText = Kit.Label("ScoreText", room);
         Kit.Button("MiniGame1", room, "打砖块").AddComponent<NameBtnController>().GameScene = "SmallGame1";
@@ -19,8 +21,7 @@ public static partial class Scenes
         Kit.Choice("GetSLGSPlug", shop, hud);
         Kit.Choice("GetSGSPlug", shop, hud);
 
-        var home = Kit.Destination("Home", room, hud, scenePoint.gameObject, "Home", 0, 0, new Vector2Int(0, 0));
-        home.BtnPoint_GoodHome = new Vector2Int(40, 30);
+        WayHome("Home", room, hud, scenePoint.gameObject);
         hud.Finish();
     }
 
@@ -71,17 +72,8 @@ public static partial class Scenes
     // Portrait camera and a canvas with the wallet the shots are paid from.
     static MoneyProperty MiniGameBase()
     {
-        var camera = Kit.Go("Main Camera");
-        camera.tag = "MainCamera";
-        camera.AddComponent<Camera>().orthographicSize = 13;
-        var wallet = Kit.Go("MoneyProperty", Kit.Go("Canvas"));
-        wallet.AddComponent<AudioSource>();
-        var money = wallet.AddComponent<MoneyProperty>();
-        money.MoneyText = Kit.Label("MoneyText", wallet);
-        money.RentText = Kit.Label("RentText", wallet);
-        money.RentTimeText = Kit.Label("RentTimeText", wallet);
-        money.GameOverGo = Prefabs.GameOver;
-        return money;
+        Kit.MainCamera();
+        return Kit.Wallet(Kit.Go("Canvas"));
     }
 
     // Screen position (pixels) the balls leave from.

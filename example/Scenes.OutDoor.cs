@@ -20,9 +20,8 @@ public static partial class Scenes
         var hours = scenePoint.AddComponent<TimeForScene>();
         hours.StartShowTime = 6;
         hours.EndShowTime = 24;
-        var home = Kit.Destination("BackHome", hud.Canvas, hud, scenePoint, "Home", 0, 0, new Vector2Int(0, 0));
-        home.BtnPoint_GoodHome = new Vector2Int(40, 30);
-        Kit.Destination("GameCenter", hud.Canvas, hud, scenePoint, "GameRoom", 10, 22, new Vector2Int(300, 400));
+        WayHome("BackHome", hud.Canvas, hud, scenePoint);
+        Kit.Destination("GameCenter", hud.Canvas, hud, scenePoint, "GameRoom", 10, 22, GameRoomPoint);
         var tip = Kit.Button("Tip", hud.Canvas, "提示").AddComponent<Tip>();
         tip.TipCanvas = Prefabs.Tip;
         tip.TipContent = "街上6点到24点可以逛，之后要回家。\n酒吧18点营业，馒头19到21点上课，工作室9到21点开门。";
