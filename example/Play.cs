@@ -18,6 +18,7 @@ public static class Play
         Engine.Reset();
         setup?.Invoke();
         Engine.BuildScene = Scenes.Build;
+        Engine.ScenesInBuild = Scenes.Names;
         SceneManager.LoadScene(scene);
         Engine.Step(Frame);
         Engine.Step(Frame);

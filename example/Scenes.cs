@@ -5,6 +5,8 @@ using UnityEngine.Video;
 // Builds each scene that the game loads by name, wiring the fields as the Inspector would.
 public static partial class Scenes
 {
+    public static readonly string[] Names = { "Prepare", Home.BadHome, Home.GoodHome, "OutDoor", "Studio", "GameRoom", "SmallGame1", "SmallGame2" };
+
     public static void Build(string name)
     {
         switch (name)

@@ -78,6 +78,19 @@ public class OutDoorTests
         Assert.Empty(Engine.Errors);
     }
 
+    [Fact]
+    public void RestartOutdoorsGoesThroughPrepareToTheNewPlayerIntro()
+    {
+        Go("OutDoor", "Time_H", 12);
+        Prepare.playStartNum = 2;
+        Play.Run("click Setting OpenSetting");
+        Play.Run("click RestartGame RestartGame");
+        Assert.Equal("BadHome", Scene);
+        Assert.NotNull(Play.Find("NewPlayer"));
+        Assert.False(PlayerPrefs.HasKey("Money"));
+        Assert.Empty(Engine.Errors);
+    }
+
     [Theory]
     [InlineData("Market", "EatSnack", "Money", -15)]
     [InlineData("Market", "DrinkSportsWater", "Money", -8)]

@@ -1,6 +1,6 @@
 // Stand-in for the TGSDK ad SDK (namespace Together): an ad network that always has an ad.
-// Initialize and PreloadAd load one, CouldShowAd tells whether one is loaded, ShowAd shows it (logs its id),
-// and PreloadAd reports the loaded video through AwardVideoLoadedCallback. No network.
+// Initialize and PreloadAd load one, CouldShowAd tells whether one is loaded, ShowAd shows it (logs its id) and
+// keeps it loaded, and PreloadAd reports the loaded video through AwardVideoLoadedCallback. No network.
 using System;
 
 namespace Together
@@ -23,7 +23,6 @@ namespace Together
         public static void ShowAd(string scene)
         {
             Console.WriteLine("TGSDK: ad " + scene);
-            loaded = false;
         }
     }
 }

@@ -1,5 +1,7 @@
 // Stand-in for Unity's scene manager: LoadScene takes effect after the current frame (see Engine.cs),
-// where the host builds the named scene.
+// where the host builds the named scene. A scene that is not in the build (Engine.ScenesInBuild) is not loaded.
+using System;
+
 namespace UnityEngine.SceneManagement
 {
     public struct Scene
@@ -10,6 +12,10 @@ namespace UnityEngine.SceneManagement
     public static class SceneManager
     {
         public static Scene GetActiveScene() { return new Scene { name = Engine.SceneName }; }
-        public static void LoadScene(string sceneName) { Engine.PendingScene = sceneName; }
+        public static void LoadScene(string sceneName)
+        {
+            if (Array.IndexOf(Engine.ScenesInBuild, sceneName) >= 0) Engine.PendingScene = sceneName;
+            else Console.Error.WriteLine("Scene '" + sceneName + "' couldn't be loaded because it has not been added to the build settings");
+        }
     }
 }
