@@ -191,4 +191,25 @@ public class MiniGameTests
         Assert.Equal(Math.Max(score, high), PlayerPrefs.GetInt(SmallGame2Controller.Game2HighestScore));
         Assert.Empty(Engine.Errors);
     }
+
+    [Fact]
+    public void Game2EndedByMoneyIsScoredOnceWhenTheBallFallsAfterwards()
+    {
+        EnterGame("MiniGame2", money: 3);
+        Play.Wait(5.1f);
+        Play.Run("mouse 540 1500");
+        Play.Run("hit MainBall SpawnBall");
+        Play.Wait(2);
+        Play.Run("mouse 540 1500");
+        Play.Run("mouse 540 1500");
+        Play.Wait(0.1f);
+        Assert.NotNull(Play.Find("GameOverPanel"));
+        int score = PlayerPrefs.GetInt(GameRoom.GameRoomAllScore);
+        Assert.InRange(score, 12, 13);
+        Play.Run("offscreen MainBall");
+        Assert.Null(Play.Find("MainBall"));
+        Assert.Equal(score, PlayerPrefs.GetInt(GameRoom.GameRoomAllScore));
+        Assert.Single(Engine.Objects, g => g.name == "GameOverPanel(Clone)");
+        Assert.Empty(Engine.Errors);
+    }
 }

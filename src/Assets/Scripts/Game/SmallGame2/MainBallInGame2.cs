@@ -11,8 +11,8 @@ public class MainBallInGame2 : MonoBehaviour {
     public GameObject GameOver;
 
     private void OnBecameInvisible () {
+        if (!SmallGame2Controller.ifGame2Over) Instantiate (GameOver);
         SmallGame2Controller.ifGame2Over = true;
-        Instantiate (GameOver);
         Destroy (gameObject);
     }
 }
