@@ -19,6 +19,7 @@ public class Hud
         var camera = Kit.MainCamera();
         camera.AddComponent<CameraMotion>();
         camera.transform.position = new Vector3(0, 60, 0);
+        camera.transform.rotation = Quaternion.Euler(45, 0, 0);
         hud.Canvas = Kit.Go("Canvas");
         hud.Money = Kit.Wallet(hud.Canvas);
 

@@ -12,12 +12,13 @@ using UnityEngine.UI;
 public static class Play
 {
     public const float Frame = 1f / 60;
+    static int loads;
 
     public static void Start(string scene = "Prepare", Action setup = null)
     {
         Engine.Reset();
         setup?.Invoke();
-        Engine.BuildScene = Scenes.Build;
+        Engine.BuildScene = name => { loads++; Scenes.Build(name); };
         Engine.ScenesInBuild = Scenes.Names;
         SceneManager.LoadScene(scene);
         Engine.Step(Frame);
@@ -37,6 +38,7 @@ public static class Play
         string rest = line.Substring(words[0].Length).Trim();
         var before = Snapshot();
         string scene = SceneManager.GetActiveScene().name;
+        int loaded = loads;
         var output = new StringBuilder();
         try
         {
@@ -53,7 +55,7 @@ public static class Play
                 case "offscreen": Engine.Send(Find(rest), "OnBecameInvisible"); Wait(Frame); break;
                 case "show": return Show(Find(rest, true));
                 case "prefs": return string.Join("\n", Engine.Prefs.Where(p => words.Length < 2 || p.Key == words[1]).Select(p => p.Key + " = " + p.Value));
-                case "scene": return "scene " + scene + ": " + string.Join(", ", Engine.Objects.Where(g => g.activeInHierarchy).Select(g => g.name).Distinct());
+                case "scene": return "scene " + scene + ": " + string.Join(", ", Engine.Objects.Where(OnScreen).Select(g => g.name).Distinct());
                 default: return "unknown command: " + words[0];
             }
         }
@@ -61,7 +63,7 @@ public static class Play
         {
             return "cannot: " + line;
         }
-        if (SceneManager.GetActiveScene().name != scene)
+        if (loads != loaded)
         {
             Wait(Frame);
             output.AppendLine("scene loaded: " + SceneManager.GetActiveScene().name);
@@ -88,17 +90,30 @@ public static class Play
         return true;
     }
 
+    // Active, and not hidden by a zero scale on it or a parent.
+    static bool OnScreen(GameObject go)
+    {
+        if (!go.activeInHierarchy) return false;
+        for (var t = go.transform; t != null; t = t.parent)
+            if (t.localScale.x == 0) return false;
+        return true;
+    }
+
     static string Click(GameObject go, string method, string argument)
     {
-        for (var t = go.transform; t != null; t = t.parent)
-            if (t.localScale.x == 0) return "(" + go.name + " is not on screen)\n";
+        if (!OnScreen(go)) return "(" + go.name + " is not on screen)\n";
         var button = go.GetComponentInParent<Button>();
         if (button != null && !button.enabled) return "(" + button.name + " is disabled)\n";
         foreach (var c in go.GetComponents<Component>())
         {
             var m = c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.Static);
             if (m == null) continue;
-            m.Invoke(m.IsStatic ? null : c, argument == null ? null : new object[] { int.Parse(argument) });
+            try { m.Invoke(m.IsStatic ? null : c, argument == null ? null : new object[] { int.Parse(argument) }); }
+            catch (TargetInvocationException e)
+            {
+                Engine.Errors.Add(e.InnerException);
+                return "(" + method + " failed: " + e.InnerException.GetType().Name + ": " + e.InnerException.Message + ")\n";
+            }
             return "";
         }
         return "(no " + method + " on " + go.name + ")\n";
@@ -106,7 +121,7 @@ public static class Play
 
     static Dictionary<GameObject, string> Snapshot()
     {
-        return Engine.Objects.Where(g => g.activeInHierarchy).ToDictionary(g => g, g => g.GetComponent<Text>()?.text);
+        return Engine.Objects.Where(OnScreen).ToDictionary(g => g, g => g.GetComponent<Text>()?.text);
     }
 
     static string Changes(Dictionary<GameObject, string> before)
@@ -138,7 +153,7 @@ public static class Play
 
     static string Show(GameObject go)
     {
-        var output = new StringBuilder(go.name + (go.activeInHierarchy ? " (shown) at " : " (hidden) at ") + go.transform.position);
+        var output = new StringBuilder(go.name + (OnScreen(go) ? " (shown) at " : " (hidden) at ") + go.transform.position);
         foreach (var text in go.GetComponentsInChildren<Text>()) output.Append("\n  " + text.name + ": " + text.text);
         return output.ToString();
     }

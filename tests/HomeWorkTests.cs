@@ -392,7 +392,9 @@ public class HomeWorkTests
         Enter();
         Play.Run("open Baidu");
         Play.Run("type SearchField 灵感");
-        Play.Run("click SearchBtn Search");
+        string shown = Play.Run("click SearchBtn Search");
+        Assert.Contains("Results/Originality", shown);
+        Assert.DoesNotContain("Results/Plugin", shown);
         Assert.NotNull(Play.Find("ResultsPage"));
         Assert.Equal(0.8f, Play.Find("Results/Originality").transform.localScale.x);
         Assert.Equal(0f, Play.Find("Results/Plugin").transform.localScale.x);

@@ -252,8 +252,9 @@ public class HudTests
         Enter();
         var camera = Play.Find("Main Camera").transform;
         float x = camera.position.x;
-        Play.Run("drag 10 0");
+        Play.Run("drag 10 20");
         Assert.Equal(x - 10, camera.position.x, 3);
+        Assert.Equal(60, camera.position.y, 3);
         camera.position = new Vector3(500, 60, -500);
         Play.Wait(Play.Frame);
         Assert.Equal(160, camera.position.x);
