@@ -74,20 +74,30 @@ public static class Play
 
     static float Number(string word) { return float.Parse(word, CultureInfo.InvariantCulture); }
 
-    // The active object of that name (a path "Parent/Child" picks one among several), or any when includeInactive.
+    // The active object of that name (a path "Parent/Child" picks one among several, "Name:2" the second of them,
+    // "Row:2/Child" the child of the second Row), or any when includeInactive.
     public static GameObject Find(string name, bool includeInactive = false)
     {
-        var all = Engine.Objects.Where(g => Matches(g, name)).ToList();
-        return all.FirstOrDefault(g => g.activeInHierarchy) ?? (includeInactive ? all.FirstOrDefault() : null);
+        int colon = name.LastIndexOf(':'), slash = colon < 0 ? -1 : name.IndexOf('/', colon), n = 1;
+        Transform within = null;
+        if (slash > 0)
+        {
+            within = Find(name.Substring(0, slash), true)?.transform;
+            if (within == null) return null;
+            name = name.Substring(slash + 1);
+        }
+        else if (colon > 0 && int.TryParse(name.Substring(colon + 1), out n)) name = name.Substring(0, colon);
+        var all = Engine.Objects.Where(g => Matches(g, name, within)).ToList();
+        return all.Where(g => g.activeInHierarchy).Skip(n - 1).FirstOrDefault() ?? (includeInactive ? all.Skip(n - 1).FirstOrDefault() : null);
     }
 
-    static bool Matches(GameObject go, string path)
+    static bool Matches(GameObject go, string path, Transform within)
     {
         var parts = path.Split('/');
         var t = go.transform;
         for (int i = parts.Length - 1; i >= 0; i--, t = t.parent)
             if (t == null || t.name.Replace("(Clone)", "") != parts[i]) return false;
-        return true;
+        return within == null || t == within;
     }
 
     // Active, and not hidden by a zero scale on it or a parent.

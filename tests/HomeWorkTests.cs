@@ -231,6 +231,33 @@ public class HomeWorkTests
         Assert.Null(Play.Find("ConfirmPriceBg"));
     }
 
+    [Fact]
+    public void TheSecondOfTwoListedGamesIsPricedAndSoldByItsOwnRow()
+    {
+        Enter(() =>
+        {
+            PlayerPrefs.SetInt("Money", 1000);
+            PlayerPrefs.SetInt("GameAmount", 2);
+            PlayerPrefs.SetString("GameInfo1", "一号/原创/角色扮演/5000/0/0/1/0");
+            PlayerPrefs.SetString("GameInfo2", "二号/原创/角色扮演/5000/0/0/1/0");
+        });
+        Play.Run("open MyGames");
+        Play.Run("open GameRow:2/ConfirmPriceBg");
+        Play.Run("type GameRow:2/ConfirmPriceBg/PriceInput 15");
+        Play.Run("click GameRow:2 ChangePrice");
+        Assert.Equal("一号/原创/角色扮演/5000/0/0/1/0", PlayerPrefs.GetString("GameInfo1"));
+        Assert.Equal("二号/原创/角色扮演/5000/0/15/1/0", PlayerPrefs.GetString("GameInfo2"));
+        Play.Run("click PublisherBtn ShowVerticalLayOutFuc");
+        Play.Run("type SoldRow:2 300");
+        Play.Run("click SoldRow:2 Sold");
+        Assert.False(PlayerPrefs.HasKey("GameInfo2"));
+        Play.Wait(1);
+        Play.Run("close MyGames");
+        Play.Run("open MyGames");
+        Assert.Equal(new[] { "一号" }, Engine.Objects.Where(g => g.name == "Name" && g.activeInHierarchy).Select(g => g.GetComponent<Text>().text));
+        Assert.Empty(Engine.Errors);
+    }
+
     [Theory]
     [InlineData("2/7", "2/6")]
     [InlineData("2/1", "1/0")]
