@@ -18,11 +18,12 @@ public static partial class Scenes
         var catMenu = Kit.Menu("CatMenu", cat);
         Kit.Opener("CatBtn", "猫", cat, catMenu, hud);
         Kit.Choice("TouchCat", catMenu, hud, new[] { "小猫蹭了蹭我。" });
+        TakeHomeButton("TakeCatHome", catMenu, Feeling.Feeling_Cat);
         if (name == Home.GoodHome)
         {
-            ShowWhenInHome(cat, Feeling.Feeling_Cat);
+            ShowAtFeeling(cat, Feeling.Feeling_Cat, Feeling.FeelingGood, Feeling.InHome);
             foreach (var girl in new[] { Feeling.Feeling_MeiQi, Feeling.Feeling_You, Feeling.Feeling_HaiHua })
-                ShowWhenInHome(Kit.Label(girl + "AtHome", room, girl).gameObject, girl);
+                ShowAtFeeling(Kit.Label(girl + "AtHome", room, girl).gameObject, girl, Feeling.InHome);
         }
 
         var awei = Roommate(room, hud);
@@ -71,6 +72,7 @@ public static partial class Scenes
             Kit.Choice(method, hobby, hud);
 
         var phone = RoomPlace("Phone", "手机", hud.Canvas, hud);
+        Kit.Closer("PhoneClose", phone, phone);
         Kit.Choice("Chat_Mother", phone, hud, new[] { "妈：照顾好自己。" });
         var contact = Kit.Button("Contact_Awei", phone, "阿伟");
         ShowRoommateName(contact, contact.GetComponentInChildren<Text>());
@@ -93,12 +95,6 @@ public static partial class Scenes
         ShowRoommateName(awei, opener.GetComponentInChildren<Text>());
         AweiTopic("TopicGame", "聊游戏", true, menu, hud, new[] { "我也喜欢游戏！" });
         AweiTopic("TopicStock", "聊股票", false, menu, hud, new[] { "别跟我提股票……" });
-        var beer = Kit.Choice("SendGift", menu, hud, new[] { "送了他一瓶啤酒。" });
-        beer.name = "Beer";
-        var gift = beer.gameObject.AddComponent<Gift>();
-        gift.Sender = Feeling.Feeling_AWei;
-        gift.feelingAmount = 5;
-        gift.Amount = Kit.Label("Amount", beer.gameObject);
 
         var ai = awei.AddComponent<PeopleAi>();
         ai.Postion = new[] { RoomSpot("AweiDesk", room, -20, 0), RoomSpot("AweiBed", room, -25, -6) };
@@ -187,19 +183,20 @@ public static partial class Scenes
         return spot;
     }
 
-    static void ShowWhenInHome(GameObject go, string owner)
+    static void ShowAtFeeling(GameObject go, string owner, params int[] statuses)
     {
         var show = go.AddComponent<PeopleShowInSceneWithFeeling>();
         show.Owner = owner;
-        show.FeelingStatusForShow = new[] { Feeling.InHome };
+        show.FeelingStatusForShow = statuses;
     }
 
-    static void ShowByHour(GameObject go, int start, int end, Hud hud)
+    static GoShowTimeH ShowByHour(GameObject go, int start, int end, Hud hud)
     {
         var show = go.AddComponent<GoShowTimeH>();
         show.StartShowTime = start;
         show.EndShowTime = end;
         hud.ShowByTime.Add(go);
+        return show;
     }
 
     static void PropertyText(string name, GameObject parent)

@@ -31,7 +31,7 @@ public static partial class Scenes
         var bar = TownPlace("WineBar", "酒吧", hud, "EatInWineBar", "PartTimeInWineBar", "GoKTV").VerticalLayOut_Active;
         var hospital = TownPlace("Hospital", "医院", hud, "BuyDrug").VerticalLayOut_Active;
         Kit.Label("CureMoney", Kit.Choice("Cure", hospital, hud).gameObject).gameObject.AddComponent<CureMoney>();
-        TownPlace("Barber", "理发店", hud, "BeautyHair", "BeautyFace");
+        ShowByHour(TownPlace("Barber", "理发店", hud, "BeautyHair", "BeautyFace").gameObject, 6, 24, hud).TheDayNotShow = new[] { "星期日" };
         TownPlace("BikeShop", "车行", hud, "BuyBike", "BuyElecBike");
         TownPlace("Mantou", "馒头", hud, "LearnCodingFromMantou", "LearnMusicFromMantou", "LearnArtFromMantou");
 
@@ -48,6 +48,12 @@ public static partial class Scenes
         var walk = Kit.Go("MeiQiWalk", hud.Canvas).AddComponent<PeopleAi>();
         var meiqi = TownPerson("美琪", "MeiQi", "跑步的女孩", new[] { "你也来跑步吗？", "我每天早上都在公园跑步。", "我叫美琪，以后一起跑吧！" }, walk.gameObject, hud, out var meiqiMenu);
         Kit.Choice("JogWithMeiQi", meiqiMenu, hud);
+        var ring = Kit.Choice("SendGift", meiqiMenu, hud, new[] { "送了她一枚戒指。" });
+        ring.name = ObjectForCham.Ring;
+        var gift = ring.gameObject.AddComponent<Gift>();
+        gift.Sender = Feeling.Feeling_MeiQi;
+        gift.feelingAmount = 20;
+        gift.Amount = Kit.Label("Amount", ring.gameObject);
         walk.Postion = new[] { park, market, park };
         walk.controller = new RuntimeAnimatorController[3];
         walk.TimeForBehaviorStart = new[] { 6, 12, 18 };
@@ -55,6 +61,7 @@ public static partial class Scenes
         walk.GoShowForEvent = new GameObject[3];
         walk.GoNotShowForEvent = new GameObject[3];
         walk.NameCanvas = new[] { meiqi, meiqi, null };
+        walk.TimeNotShow = new[] { "星期日/6/12" };
         hud.AiPeople.Add(walk.gameObject);
 
         var you = TownPerson("优", "You", "酒吧歌手", new[] { "今晚的歌好听吗？", "我在这里驻唱。", "我叫优，常来听我唱歌吧。" }, hud.Canvas, hud, out var youMenu);
@@ -64,6 +71,7 @@ public static partial class Scenes
         evening.StartShowTime = 14;
         evening.EndShowTime = 24;
         hud.ShowByTime.Add(you);
+        hud.RandomByTime.Add(Kit.Label("StrayCat", hud.Canvas, "流浪猫").gameObject);
 
         TownPerson("海华", "HaiHua", "健身的女孩", new[] { "别挡着我的器械。", "你的动作不太对。", "我叫海华，要我教你吗？" }, hud.Canvas, hud, out var haihuaMenu);
         Kit.Choice("BodyTrainWithHaiHua", haihuaMenu, hud);
@@ -103,11 +111,16 @@ public static partial class Scenes
         menu = Kit.Menu(id + "Menu", hud.Canvas);
         Kit.Opener(id, person, change.NewNameCanvas, menu, hud);
         Kit.Label(id + "Feeling", change.NewNameCanvas).gameObject.AddComponent<Feeling>().Feeling_Person = canvas;
-        var takeHome = Kit.Button("Take" + id + "Home", menu, "带回家").AddComponent<FeelingPeopleShowTakeHome>();
-        takeHome.Owner = person;
+        TakeHomeButton("Take" + id + "Home", menu, person);
+        return canvas;
+    }
+
+    static void TakeHomeButton(string name, GameObject menu, string owner)
+    {
+        var takeHome = Kit.Button(name, menu, "带回家").AddComponent<FeelingPeopleShowTakeHome>();
+        takeHome.Owner = owner;
         takeHome.CautionCanvas_Go = Prefabs.Caution;
         takeHome.FlashAfterAcitve = Prefabs.Flash;
-        return canvas;
     }
 
     static void Studio()

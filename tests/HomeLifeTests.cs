@@ -117,7 +117,7 @@ public class HomeLifeTests
     [Fact]
     public void FriendshipsAtHome()
     {
-        Home("BadHome", ("阿伟", 60), ("Beer", 2), ("Money", 100), ("Healthy", 40));
+        Home("BadHome", ("阿伟", 60), ("Money", 100), ("Healthy", 40));
         Play.Run("click PhoneBtn ShowVerticalLayOutFuc");
         Assert.Equal("60", TextOf("阿伟"));
         Assert.NotNull(Play.Find("Contact_Awei"));
@@ -125,21 +125,36 @@ public class HomeLifeTests
         Assert.Equal(41, PlayerPrefs.GetInt("Healthy"));
         Assert.Equal(200, PlayerPrefs.GetInt("Money"));
         Assert.Contains("我也喜欢游戏！", Choose("Awei", "TopicGame", "TopicChat"));
-        Choose("Awei", "Beer", "SendGift");
-        Assert.Equal(66, Feeling.Get("阿伟"));
-        Assert.Equal(1, PlayerPrefs.GetInt("Beer"));
+        Assert.Equal(61, Feeling.Get("阿伟"));
         Choose("Cat", "TouchCat", "TouchCat");
         Play.Run("click PhoneBtn ShowVerticalLayOutFuc");
         Assert.Equal("1", TextOf("猫"));
         Assert.Contains("ChatName: 阿伟", Play.Run("click Contact_Awei NormalChat"));
         Assert.Contains("别跟我提股票", Choose("Awei", "TopicStock", "TopicChat"));
-        Assert.Equal(65, Feeling.Get("阿伟"));
+        Assert.Equal(60, Feeling.Get("阿伟"));
 
-        Home("GoodHome", ("美琪Status", Feeling.InHome), ("IfHaveGirl", 1), ("猫Status", Feeling.FeelingGood));
+        Home("GoodHome", ("美琪Status", Feeling.InHome), ("IfHaveGirl", 1));
         Play.Wait(0.1f);
         Assert.NotNull(Play.Find("美琪AtHome"));
         Assert.Null(Play.Find("优AtHome"));
         Assert.Null(Play.Find("Cat"));
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void TheCatIsTakenHomeOnlyIntoTheGoodHomeAndStaysThere()
+    {
+        Home("BadHome", ("猫", 100), ("猫Status", Feeling.FeelingGood));
+        PlayerPrefs.SetString("HomeModel", "BadHome");
+        Choose("Cat", "TakeCatHome", "TakeHome");
+        Assert.Equal("当前的房子无法加入宠物和女友", TextOf("CautionText"));
+        Home("GoodHome", ("猫", 100), ("猫Status", Feeling.FeelingGood));
+        PlayerPrefs.SetString("HomeModel", "GoodHome");
+        Choose("Cat", "TakeCatHome", "TakeHome");
+        Assert.Equal(Feeling.InHome, PlayerPrefs.GetInt("猫Status"));
+        SceneManager.LoadScene("GoodHome");
+        Play.Wait(0.1f);
+        Assert.NotNull(Play.Find("Cat"));
         Assert.Empty(Engine.Errors);
     }
 

@@ -79,6 +79,26 @@ public class OutDoorTests
     }
 
     [Fact]
+    public void ADeliveredRingIsGivenToMeiQi()
+    {
+        Go("BadHome", "Money", 2000, "美琪", 30, "美琪Status", 1);
+        Play.Run("open TaoBao");
+        Play.Run("click BuyRing Purchase");
+        Play.Run("close TaoBao");
+        Play.Find("DayTimeWeek").GetComponent<DayTimeWeek>().SetTime(24, 0);
+        Play.Run("click Package ShowVerticalLayOutFuc");
+        Play.Run("click Package TakeExpress");
+        Play.Run("click GoOut ShowChooseVehicle");
+        Play.Run("click FootTime Goout");
+        Play.Run("click MeiQi ShowVerticalLayOutFuc");
+        Assert.Equal("1", Text("Ring/Amount"));
+        Play.Run("click Ring SendGift");
+        Assert.Equal(50, Feeling.Get("美琪"));
+        Assert.Equal(0, PlayerPrefs.GetInt("Ring"));
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
     public void RestartOutdoorsGoesThroughPrepareToTheNewPlayerIntro()
     {
         Go("OutDoor", "Time_H", 12);
