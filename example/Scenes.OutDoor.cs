@@ -67,10 +67,7 @@ public static partial class Scenes
         var you = TownPerson("优", "You", "酒吧歌手", new[] { "今晚的歌好听吗？", "我在这里驻唱。", "我叫优，常来听我唱歌吧。" }, hud.Canvas, hud, out var youMenu);
         Kit.Choice("TreatYou", youMenu, hud, new[] { "谢谢你请客！" });
         Kit.Choice("OptimizeMusic", youMenu, hud);
-        var evening = you.AddComponent<GoShowTimeH>();
-        evening.StartShowTime = 14;
-        evening.EndShowTime = 24;
-        hud.ShowByTime.Add(you);
+        ShowByHour(you, 14, 24, hud);
         hud.RandomByTime.Add(Kit.Label("StrayCat", hud.Canvas, "流浪猫").gameObject);
 
         TownPerson("海华", "HaiHua", "健身的女孩", new[] { "别挡着我的器械。", "你的动作不太对。", "我叫海华，要我教你吗？" }, hud.Canvas, hud, out var haihuaMenu);
