@@ -135,9 +135,12 @@ public class HomeLifeTests
 
         Home("GoodHome", ("美琪Status", Feeling.InHome), ("IfHaveGirl", 1));
         Play.Wait(0.1f);
-        Assert.NotNull(Play.Find("美琪AtHome"));
-        Assert.Null(Play.Find("优AtHome"));
-        Assert.Null(Play.Find("Cat"));
+        Assert.StartsWith("美琪AtHome (shown)", Play.Run("show 美琪AtHome"));
+        Assert.StartsWith("优AtHome (hidden)", Play.Run("show 优AtHome"));
+        Assert.StartsWith("Cat (hidden)", Play.Run("show Cat"));
+        PlayerPrefs.SetInt("猫Status", Feeling.FeelingGood);
+        Play.Wait(0.1f);
+        Assert.StartsWith("Cat (shown)", Play.Run("show Cat"));
         Assert.Empty(Engine.Errors);
     }
 

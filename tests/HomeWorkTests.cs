@@ -248,6 +248,9 @@ public class HomeWorkTests
         Assert.Equal("一号/原创/角色扮演/5000/0/0/1/0", PlayerPrefs.GetString("GameInfo1"));
         Assert.Equal("二号/原创/角色扮演/5000/0/15/1/0", PlayerPrefs.GetString("GameInfo2"));
         Play.Run("click PublisherBtn ShowVerticalLayOutFuc");
+        Play.Run("type SoldRow:2");
+        Play.Run("click SoldRow:2 Sold");
+        Assert.True(PlayerPrefs.HasKey("GameInfo2"));
         Play.Run("type SoldRow:2 300");
         Play.Run("click SoldRow:2 Sold");
         Assert.False(PlayerPrefs.HasKey("GameInfo2"));
@@ -370,11 +373,13 @@ public class HomeWorkTests
         Assert.Empty(Engine.Errors);
     }
 
+    static int AdDay(DateTime date) { return date.Year * 10000 + date.Month * 100 + date.Day; }
+
     static void Ad(Action setup)
     {
         TGSDK.AwardVideoLoadedCallback = null;
         TGSDK.Initialize("test");
-        Enter(() => { PlayerPrefs.SetInt("Money", 50); PlayerPrefs.SetInt(AdvertiseMent.ADDay, DateTime.Now.Day); setup?.Invoke(); }, 0);
+        Enter(() => { PlayerPrefs.SetInt("Money", 50); PlayerPrefs.SetInt(AdvertiseMent.ADDay, AdDay(DateTime.Now)); setup?.Invoke(); }, 0);
     }
 
     [Fact]
@@ -404,7 +409,7 @@ public class HomeWorkTests
             Ad(() =>
             {
                 PlayerPrefs.SetInt(AdvertiseMent.ADCount, count);
-                PlayerPrefs.SetInt(AdvertiseMent.ADDay, DateTime.Now.AddDays(-daysAgo).Day);
+                PlayerPrefs.SetInt(AdvertiseMent.ADDay, AdDay(DateTime.Now.AddDays(-daysAgo)));
             });
             Play.Wait(3);
             Assert.Equal(countNow, PlayerPrefs.GetInt(AdvertiseMent.ADCount));

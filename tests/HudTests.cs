@@ -66,7 +66,7 @@ public class HudTests
     [InlineData("Healthy", 10, -50, 0)]
     [InlineData("Clean", 10, -50, -40)]
     [InlineData("BasicCham", 90, 20, 100)]
-    [InlineData("MaxAction", 140, 20, 140)]
+    [InlineData("MaxAction", 140, 20, 150)]
     [InlineData("MaxAction", 10, -20, 0)]
     public void StatsAreCappedAndOnlyCleanGoesBelowZero(string key, int start, int change, int expected)
     {

@@ -549,7 +549,8 @@ public class ChooseBtnController : MonoBehaviour {
 		string PriceString=PublishPriceInputField.text;
 		if(PriceString=="")
 		PriceString="0";
-		int Price=int.Parse(PriceString);
+		int Price;
+		int.TryParse(PriceString,out Price);
 		develop.Publish(Price);
 		Studio.ChangeMembersStatus(6,0,true);
 		property.Set("Action",-70);

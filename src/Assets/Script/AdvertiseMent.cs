@@ -23,7 +23,7 @@ public class AdvertiseMent : MonoBehaviour
     void IfChangeDay()
     {
         int index = PlayerPrefs.GetInt(ADDay);
-        int day = DateTime.Now.Day;
+        int day = DateTime.Now.Year * 10000 + DateTime.Now.Month * 100 + DateTime.Now.Day;
         if (index != day)
         {
             PlayerPrefs.SetInt(ADCount, 0);

@@ -18,7 +18,7 @@ public class CautionCanvas : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        Invoke("Close",5);
+        Invoke("Close",timeForClose);
     }
     void Close()
     {

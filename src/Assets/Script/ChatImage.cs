@@ -120,7 +120,7 @@ public class ChatImage : MonoBehaviour
         isClose = true;
         try
         {
-            chatImageArr.RemoveAt(0); 
+            chatImageArr.Remove(gameObject); 
             
     }
         catch (Exception e)

@@ -408,6 +408,7 @@ public class DayTimeWeek : MonoBehaviour
                     catch
                     {
                         Game.SetGameOneInfoValue(key, 5, "0");
+                        strings[5] = "0";
                     }
 
                     increaseDownload = Game.DownloadRelation(int.Parse(strings[6]),timeNumber,changedHours,gameName,GamePricePercent);

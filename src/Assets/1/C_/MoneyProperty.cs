@@ -126,6 +126,7 @@ public class MoneyProperty : MonoBehaviour
         if (moneyAfter < 0)
         {
             moneyAfter = 0;
+            MoneyAfter = moneyAfter;
             print("GameOver");
 
             PlayerPrefs.SetInt("GameOver", 1);

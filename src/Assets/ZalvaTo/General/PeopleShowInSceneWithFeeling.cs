@@ -16,11 +16,11 @@ public class PeopleShowInSceneWithFeeling : MonoBehaviour
         }
         if (ifShow)
         {
-            gameObject.SetActive(true);
+            transform.localScale = new Vector3(1, 1, 1);
         }
         else
         {
-            gameObject.SetActive(false);
+            transform.localScale = new Vector3(0, 0, 0);
         }
         ifShow = false;
     }

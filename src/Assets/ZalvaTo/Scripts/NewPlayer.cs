@@ -57,7 +57,7 @@ public class NewPlayer : MonoBehaviour
     public void EndNewPlayer()
     {
         Awei.SetActive(true);
-        AweiForNewPlayer.SetActive(false);
+        AWeiForNewPlayer.SetActive(false);
         Instantiate(FlashAfterAcitve);
         PlayerPrefs.SetInt(IfNewPlayer, 1);
         Camera.main.GetComponent<CameraMotion>().enabled = true;

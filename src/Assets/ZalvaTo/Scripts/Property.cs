@@ -130,6 +130,10 @@ public class Property : MonoBehaviour
             {
                 PlayerPrefs.SetInt(property, basic + value);
             }
+            else
+            {
+                PlayerPrefs.SetInt(property, maxAction);
+            }
         }
         NoHealthy();
         ChamRelation();

@@ -29,7 +29,8 @@ public class GameInfoForSold : MonoBehaviour
     {
         int maxPrice = (int)(Score / 1000f) * maxFitRate + protectPrice;
 
-        int userPrice = int.Parse(priceInput.text);
+        int userPrice;
+        if (!int.TryParse(priceInput.text, out userPrice)) return;
 
         if (userPrice <= maxPrice)
         {

@@ -40,20 +40,22 @@ public class Plugin : MonoBehaviour
         if(Random.value <= CPlugRate){
             //获得A的插件
             SearchPlugNum = APlugNumArr[Random.Range(0,3)];
-            
+            if((SearchPlugNum == 1 && RPGPlugLevel == LevelS) || (SearchPlugNum == 4 && SLGPlugLevel == LevelS) || (SearchPlugNum == 7 && SGPlugLevel == LevelS)){
+                SearchPlugNum = FindOldPlug;
+            }
         }else if(Random.value <=BPlugRate){
             //获得B的插件
             SearchPlugNum = BPlugNumArr[Random.Range(0,3)];
             if(SearchPlugNum == 2){
-                if(RPGPlugLevel == LevelA){
+                if(RPGPlugLevel == LevelA || RPGPlugLevel == LevelS){
                     SearchPlugNum = FindOldPlug;
                 }
             }else if(SearchPlugNum == 5){
-                 if(SLGPlugLevel == LevelA){
+                 if(SLGPlugLevel == LevelA || SLGPlugLevel == LevelS){
                     SearchPlugNum = FindOldPlug;
                 }
             }else if(SearchPlugNum == 8){
-                if(SGPlugLevel == LevelA){
+                if(SGPlugLevel == LevelA || SGPlugLevel == LevelS){
                     SearchPlugNum = FindOldPlug;
                 }
             }
@@ -61,15 +63,15 @@ public class Plugin : MonoBehaviour
             //获得C的插件
             SearchPlugNum = CPlugNumArr[Random.Range(0,3)];
             if(SearchPlugNum == 3){
-                if(RPGPlugLevel == LevelA || RPGPlugLevel == LevelB){
+                if(RPGPlugLevel == LevelA || RPGPlugLevel == LevelB || RPGPlugLevel == LevelS){
                     SearchPlugNum = FindOldPlug;
                 }
             }else if(SearchPlugNum == 6){
-                    if(SLGPlugLevel == LevelA || SLGPlugLevel == LevelB){
+                    if(SLGPlugLevel == LevelA || SLGPlugLevel == LevelB || SLGPlugLevel == LevelS){
                     SearchPlugNum = FindOldPlug;
                 }
             }else if(SearchPlugNum == 9){
-                    if(SGPlugLevel == LevelA || SGPlugLevel == LevelB){
+                    if(SGPlugLevel == LevelA || SGPlugLevel == LevelB || SGPlugLevel == LevelS){
                     SearchPlugNum = FindOldPlug;
                 }
             }

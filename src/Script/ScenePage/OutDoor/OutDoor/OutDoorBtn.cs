@@ -127,7 +127,7 @@ public class OutDoorBtn : MonoBehaviour
         int h = DayTimeWeek.GetTime_H();
         if (DayTimeWeek.GetTime_M() + consumeTime >= 60)
         {
-            h++;
+            h = (h + (DayTimeWeek.GetTime_M() + consumeTime) / 60) % 24;
         }
 
         if (OpenTime == CloseTime)
