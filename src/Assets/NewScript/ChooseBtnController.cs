@@ -312,7 +312,7 @@ public class ChooseBtnController : MonoBehaviour {
 		return;
 		if (ShowCaution(30,"Action"))
 		return;
-		Develop.SetHair(100000);
+		Develop.SetHair(Develop.MaxHair);
 		property.Set("Action",-30);
 		property.Set("Clean",-30);
 		money.SetMoney(-Money);

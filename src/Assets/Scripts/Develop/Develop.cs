@@ -110,11 +110,11 @@ public class Develop : MonoBehaviour
 
         int ca2 = 0;
         int ca = PlayerPrefs.GetInt("ComputerModel");
-        if (ca == 2)
+        if (ca == Computer.MidComputerNum)
         {
             ca2 = 1;
         }
-        if (ca == 3)
+        if (ca == Computer.HighComputerNum)
         {
             ca2 = 2;
         }
@@ -301,7 +301,7 @@ public class Develop : MonoBehaviour
         int music = PlayerPrefs.GetInt(Music);
         int plan = PlayerPrefs.GetInt(Plan);
         double copyDecrease = 0.3;
-        int scoreAfterAdd = (int)((0.8 * art + 0.5 * music + 1 * plan) * ((double)devAbi / 4) * PlugForScore());
+        int scoreAfterAdd = (int)((0.8 * art + 0.5 * music + 1 * plan) * ((double)devAbi / BasicDevAbility) * PlugForScore());
         if (type1 != Orign)
         {
             scoreAfterAdd = (int)(copyDecrease * scoreAfterAdd);

@@ -21,17 +21,17 @@ public class Bed : MonoBehaviour
             PlayerPrefs.SetInt(BedModel, BadBedModel);
         }
         int model = PlayerPrefs.GetInt(BedModel);
-        if (model == 1)
+        if (model == BadBedModel)
         {
             BadBed.SetActive(true);
             GoodBed.SetActive(false);
-            PlayerPrefs.SetInt(BedHealth, 0);
+            PlayerPrefs.SetInt(BedHealth, BadBedHealth);
         }
-        if (model == 2)
+        if (model == GoodBedModel)
         {
             BadBed.SetActive(false);
             GoodBed.SetActive(true);
-            PlayerPrefs.SetInt(BedHealth, 1);
+            PlayerPrefs.SetInt(BedHealth, GoodBedHealth);
         }
     }
 }

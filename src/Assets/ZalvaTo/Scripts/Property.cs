@@ -26,7 +26,7 @@ public class Property : MonoBehaviour
     {
         if (!PlayerPrefs.HasKey("Hair"))
         {
-            PlayerPrefs.SetInt("Hair", 100000);
+            PlayerPrefs.SetInt("Hair", Develop.MaxHair);
         }
         if (!PlayerPrefs.HasKey(Action))
         {

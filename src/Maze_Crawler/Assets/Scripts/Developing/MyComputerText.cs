@@ -25,11 +25,11 @@ public class MyComputerText : MonoBehaviour
 	void ComputerIntroText()
 	{
         int ComputerModelInt = PlayerPrefs.GetInt("ComputerModel");
-        if(ComputerModelInt == 1){
+        if(ComputerModelInt == Computer.LowComputerNum){
             LowComputerIntro.SetActive(true);
             MidComputerIntro.SetActive(false);
             HighComputerIntro.SetActive(false);
-        }else if(ComputerModelInt == 2){
+        }else if(ComputerModelInt == Computer.MidComputerNum){
             LowComputerIntro.SetActive(false);
             MidComputerIntro.SetActive(true);
             HighComputerIntro.SetActive(false);

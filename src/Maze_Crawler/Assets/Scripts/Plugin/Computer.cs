@@ -24,16 +24,16 @@ public class Computer : MonoBehaviour
             PlayerPrefs.SetInt("Plan",Develop.Basic4Property);
         }
         if(!PlayerPrefs.HasKey("MaxCoding")){
-            PlayerPrefs.SetInt("MaxCoding",1500);
+            PlayerPrefs.SetInt("MaxCoding",Develop.InitMaxPropertyValue);
         }
         if(!PlayerPrefs.HasKey("MaxMusic")){
-            PlayerPrefs.SetInt("MaxMusic",1500);
+            PlayerPrefs.SetInt("MaxMusic",Develop.InitMaxPropertyValue);
         }
         if(!PlayerPrefs.HasKey("MaxArt")){
-            PlayerPrefs.SetInt("MaxArt",1500);
+            PlayerPrefs.SetInt("MaxArt",Develop.InitMaxPropertyValue);
         }
         if(!PlayerPrefs.HasKey("MaxPlan")){
-            PlayerPrefs.SetInt("MaxPlan",1500);
+            PlayerPrefs.SetInt("MaxPlan",Develop.InitMaxPropertyValue);
         }
         IntialComputer();
     }

@@ -24,9 +24,9 @@ public class Plugin : MonoBehaviour
         //基础编程值 
         int Coding = PlayerPrefs.GetInt("Coding");
         int SearchPlugNum = 0; 
-        int[] CPlugNumArr = {3,6,9};
-        int[] BPlugNumArr = {2,5,8};
-        int[] APlugNumArr = {1,4,7};
+        int[] CPlugNumArr = {FindPRGCPlug,FindSLGCPlug,FindSGCPlug};
+        int[] BPlugNumArr = {FindPRGBPlug,FindSLGBPlug,FindSGBPlug};
+        int[] APlugNumArr = {FindPRGAPlug,FindSLGAPlug,FindSGAPlug};
         
         float CPlugRate = 0.0002f * Coding;
         float BPlugRate = 0.001f * Coding;
@@ -40,21 +40,21 @@ public class Plugin : MonoBehaviour
         if(Random.value <= CPlugRate){
             //获得A的插件
             SearchPlugNum = APlugNumArr[Random.Range(0,3)];
-            if((SearchPlugNum == 1 && RPGPlugLevel == LevelS) || (SearchPlugNum == 4 && SLGPlugLevel == LevelS) || (SearchPlugNum == 7 && SGPlugLevel == LevelS)){
+            if((SearchPlugNum == FindPRGAPlug && RPGPlugLevel == LevelS) || (SearchPlugNum == FindSLGAPlug && SLGPlugLevel == LevelS) || (SearchPlugNum == FindSGAPlug && SGPlugLevel == LevelS)){
                 SearchPlugNum = FindOldPlug;
             }
         }else if(Random.value <=BPlugRate){
             //获得B的插件
             SearchPlugNum = BPlugNumArr[Random.Range(0,3)];
-            if(SearchPlugNum == 2){
+            if(SearchPlugNum == FindPRGBPlug){
                 if(RPGPlugLevel == LevelA || RPGPlugLevel == LevelS){
                     SearchPlugNum = FindOldPlug;
                 }
-            }else if(SearchPlugNum == 5){
+            }else if(SearchPlugNum == FindSLGBPlug){
                  if(SLGPlugLevel == LevelA || SLGPlugLevel == LevelS){
                     SearchPlugNum = FindOldPlug;
                 }
-            }else if(SearchPlugNum == 8){
+            }else if(SearchPlugNum == FindSGBPlug){
                 if(SGPlugLevel == LevelA || SGPlugLevel == LevelS){
                     SearchPlugNum = FindOldPlug;
                 }
@@ -62,15 +62,15 @@ public class Plugin : MonoBehaviour
         }else if(Random.value <= APlugRate){
             //获得C的插件
             SearchPlugNum = CPlugNumArr[Random.Range(0,3)];
-            if(SearchPlugNum == 3){
+            if(SearchPlugNum == FindPRGCPlug){
                 if(RPGPlugLevel == LevelA || RPGPlugLevel == LevelB || RPGPlugLevel == LevelS){
                     SearchPlugNum = FindOldPlug;
                 }
-            }else if(SearchPlugNum == 6){
+            }else if(SearchPlugNum == FindSLGCPlug){
                     if(SLGPlugLevel == LevelA || SLGPlugLevel == LevelB || SLGPlugLevel == LevelS){
                     SearchPlugNum = FindOldPlug;
                 }
-            }else if(SearchPlugNum == 9){
+            }else if(SearchPlugNum == FindSGCPlug){
                     if(SGPlugLevel == LevelA || SGPlugLevel == LevelB || SGPlugLevel == LevelS){
                     SearchPlugNum = FindOldPlug;
                 }
@@ -82,57 +82,57 @@ public class Plugin : MonoBehaviour
         if(SearchPlugNum == FindPRGCPlug && PlayerPrefs.GetString(RPGPlug) != LevelS){
             PlayerPrefs.SetInt(RPGPlugTime,RPGLevelCTime);
             PlayerPrefs.SetString(RPGPlug,LevelC);
-            Develop.SetGameTime("RPGTime_O", RPGPlugTime, 280);
-            Develop.SetGameTime("RPGTime_C", RPGPlugTime, 160);
+            Develop.SetGameTime("RPGTime_O", RPGPlugTime, Develop.RPGTime_O_value);
+            Develop.SetGameTime("RPGTime_C", RPGPlugTime, Develop.RPGTime_C_value);
         }
         if(SearchPlugNum == FindPRGBPlug && PlayerPrefs.GetString(RPGPlug) != LevelS){
             PlayerPrefs.SetInt(RPGPlugTime,RPGLevelBTime);
             PlayerPrefs.SetString(RPGPlug,LevelB);
-            Develop.SetGameTime("RPGTime_O", RPGPlugTime, 280);
-            Develop.SetGameTime("RPGTime_C", RPGPlugTime, 160);
+            Develop.SetGameTime("RPGTime_O", RPGPlugTime, Develop.RPGTime_O_value);
+            Develop.SetGameTime("RPGTime_C", RPGPlugTime, Develop.RPGTime_C_value);
 
         }
         if(SearchPlugNum == FindPRGAPlug && PlayerPrefs.GetString(RPGPlug) != LevelS){
             PlayerPrefs.SetInt(RPGPlugTime,RPGLevelATime);
             PlayerPrefs.SetString(RPGPlug,LevelA);
-            Develop.SetGameTime("RPGTime_O", RPGPlugTime, 280);
-            Develop.SetGameTime("RPGTime_C", RPGPlugTime, 160);
+            Develop.SetGameTime("RPGTime_O", RPGPlugTime, Develop.RPGTime_O_value);
+            Develop.SetGameTime("RPGTime_C", RPGPlugTime, Develop.RPGTime_C_value);
         }
         if(SearchPlugNum == FindSLGCPlug && PlayerPrefs.GetString(SLGPlug) != LevelS){
            PlayerPrefs.SetInt(SLGPlugTime,SLGLevelCTime); 
            PlayerPrefs.SetString(SLGPlug,LevelC);
-            Develop.SetGameTime("SLGTime_O", SLGPlugTime, 175);
-            Develop.SetGameTime("SLGTime_C", SLGPlugTime, 100);
+            Develop.SetGameTime("SLGTime_O", SLGPlugTime, Develop.SLGTime_O_value);
+            Develop.SetGameTime("SLGTime_C", SLGPlugTime, Develop.SLGTime_C_value);
         }
         if(SearchPlugNum == FindSLGBPlug && PlayerPrefs.GetString(SLGPlug) != LevelS){
             PlayerPrefs.SetInt(SLGPlugTime,SLGLevelBTime);
            PlayerPrefs.SetString(SLGPlug,LevelB);  
-            Develop.SetGameTime("SLGTime_O", SLGPlugTime, 175);
-            Develop.SetGameTime("SLGTime_C", SLGPlugTime, 100);
+            Develop.SetGameTime("SLGTime_O", SLGPlugTime, Develop.SLGTime_O_value);
+            Develop.SetGameTime("SLGTime_C", SLGPlugTime, Develop.SLGTime_C_value);
         }
         if(SearchPlugNum == FindSLGAPlug && PlayerPrefs.GetString(SLGPlug) != LevelS){
             PlayerPrefs.SetInt(SLGPlugTime,SLGLevelATime);
             PlayerPrefs.SetString(SLGPlug,LevelA);
-            Develop.SetGameTime("SLGTime_O", SLGPlugTime, 175);
-            Develop.SetGameTime("SLGTime_C", SLGPlugTime, 100);
+            Develop.SetGameTime("SLGTime_O", SLGPlugTime, Develop.SLGTime_O_value);
+            Develop.SetGameTime("SLGTime_C", SLGPlugTime, Develop.SLGTime_C_value);
         }
         if(SearchPlugNum == FindSGCPlug && PlayerPrefs.GetString(SGPlug) != LevelS){
            PlayerPrefs.SetInt(SGPlugTime,SGLevelCTime);
            PlayerPrefs.SetString(SGPlug,LevelC);
-            Develop.SetGameTime("SGTime_O", SGPlugTime, 70);
-            Develop.SetGameTime("SGTime_C", SGPlugTime, 40);
+            Develop.SetGameTime("SGTime_O", SGPlugTime, Develop.SGTime_O_value);
+            Develop.SetGameTime("SGTime_C", SGPlugTime, Develop.SGTime_C_value);
         }
         if(SearchPlugNum == FindSGBPlug && PlayerPrefs.GetString(SGPlug) != LevelS){
             PlayerPrefs.SetInt(SGPlugTime,SGLevelBTime);
             PlayerPrefs.SetString(SGPlug,LevelB);
-            Develop.SetGameTime("SGTime_O", SGPlugTime, 70);
-            Develop.SetGameTime("SGTime_C", SGPlugTime, 40);
+            Develop.SetGameTime("SGTime_O", SGPlugTime, Develop.SGTime_O_value);
+            Develop.SetGameTime("SGTime_C", SGPlugTime, Develop.SGTime_C_value);
         }
         if(SearchPlugNum == FindSGAPlug && PlayerPrefs.GetString(SGPlug) != LevelS){
             PlayerPrefs.SetInt(SGPlugTime,SGLevelATime);
             PlayerPrefs.SetString(SGPlug,LevelA);
-            Develop.SetGameTime("SGTime_O", SGPlugTime, 70);
-            Develop.SetGameTime("SGTime_C", SGPlugTime, 40);
+            Develop.SetGameTime("SGTime_O", SGPlugTime, Develop.SGTime_O_value);
+            Develop.SetGameTime("SGTime_C", SGPlugTime, Develop.SGTime_C_value);
         }
         return SearchPlugNum;
     }
@@ -140,19 +140,19 @@ public class Plugin : MonoBehaviour
     public static void GetRPGSPlug(){
         PlayerPrefs.SetInt(RPGPlugTime,RPGLevelSTime);
         PlayerPrefs.SetString(RPGPlug,LevelS);
-        Develop.SetGameTime("RPGTime_O", RPGPlugTime, 280);
-        Develop.SetGameTime("RPGTime_C", RPGPlugTime, 160);
+        Develop.SetGameTime("RPGTime_O", RPGPlugTime, Develop.RPGTime_O_value);
+        Develop.SetGameTime("RPGTime_C", RPGPlugTime, Develop.RPGTime_C_value);
     }
     public static void GetSLGSPlug(){
         PlayerPrefs.SetInt(SLGPlugTime,SLGLevelSTime);
         PlayerPrefs.SetString(SLGPlug,LevelS);
-        Develop.SetGameTime("SLGTime_O", SLGPlugTime, 175);
-        Develop.SetGameTime("SLGTime_C", SLGPlugTime, 100);
+        Develop.SetGameTime("SLGTime_O", SLGPlugTime, Develop.SLGTime_O_value);
+        Develop.SetGameTime("SLGTime_C", SLGPlugTime, Develop.SLGTime_C_value);
     }
     public static void GetSGSPlug(){
         PlayerPrefs.SetInt(SGPlugTime,SGLevelSTime);
         PlayerPrefs.SetString(SGPlug,LevelS);
-        Develop.SetGameTime("SGTime_O", SGPlugTime, 70);
-        Develop.SetGameTime("SGTime_C", SGPlugTime, 40);
+        Develop.SetGameTime("SGTime_O", SGPlugTime, Develop.SGTime_O_value);
+        Develop.SetGameTime("SGTime_C", SGPlugTime, Develop.SGTime_C_value);
     }
 }

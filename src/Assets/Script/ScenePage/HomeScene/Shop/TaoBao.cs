@@ -98,6 +98,6 @@ public class TaoBao : MonoBehaviour {
 
         PlayerPrefs.SetInt(expressContent, ExpressContent);
 
-        PlayerPrefs.SetInt(KeyName(), 1);
+        PlayerPrefs.SetInt(KeyName(), Bought);
     }
 }

@@ -103,39 +103,39 @@ public class Express : MonoBehaviour
     {
         switch (ExpressContent)
         {
-            case 1:
+            case GoodChair:
                 Name.text = "椅子";
                 SetValue(20, 10, 5);
                 break;
-            case 2:
+            case GoodBed:
                 Name.text = "床";
                 SetValue(60, 30, 30);
                 break;
-            case 3:
+            case MidComputer:
                 Name.text = "电脑";
                 SetValue(30, 20, 10);
                 break;
-            case 4:
+            case HighComputer:
                 Name.text = "电脑";
                 SetValue(30, 20, 10);
                 break;
-            case 5:
+            case CoolKuzi:
                 Name.text = "裤子";
                 SetValue(5, 2, 1);
                 break;
-            case 6:
+            case CoolShirt:
                 Name.text = "衣服";
                 SetValue(10, 5, 2);
                 break;
-            case 7:
+            case CoolShoe:
                 Name.text = "鞋子";
                 SetValue(10, 5, 2);
                 break;
-            case 8:
+            case Ring:
                 Name.text = "戒指";
                 SetValue(5, 2, 1);
                 break;
-            case 9:
+            case Hat:
                 Name.text = "帽子";
                 SetValue(5, 2, 1);
                 break;
@@ -160,60 +160,60 @@ public class Express : MonoBehaviour
 
         switch (ExpressContent)
         {
-            case 1:             //Good Chair      1
+            case GoodChair:             //Good Chair      1
                 if (NormalChairGo != null)
                 {
-                    PlayerPrefs.SetInt("ChairModel", 2);
+                    PlayerPrefs.SetInt("ChairModel", Chair.GoodChair);
                     Chair.AllActionNoDicreaseHealth();
                     GoodChairGo.SetActive(true);
                     NormalChairGo.SetActive(false); 
                 }
                 break;
-            case 2:         //Good Bed       2
+            case GoodBed:         //Good Bed       2
                 if (BadBedGo != null)
                 {
-                    PlayerPrefs.SetInt("BedModel", 2);
-                    PlayerPrefs.SetInt("BedHealth", 1);
+                    PlayerPrefs.SetInt("BedModel", Bed.GoodBedModel);
+                    PlayerPrefs.SetInt("BedHealth", Bed.GoodBedHealth);
                     GoodBedGo.SetActive(true);
                     BadBedGo.SetActive(false);
                 }
                 break;
-            case 3:         //Mid Computer      3
-                if(PlayerPrefs.GetInt("ComputerModel") != 3)
+            case MidComputer:         //Mid Computer      3
+                if(PlayerPrefs.GetInt("ComputerModel") != Computer.HighComputerNum)
                 {
-                    PlayerPrefs.SetInt("ComputerModel", 2);
+                    PlayerPrefs.SetInt("ComputerModel", Computer.MidComputerNum);
                     LowComputerGo.SetActive(false);
                     MidComputerGo.SetActive(true);
                     HighComputerGo.SetActive(false); 
                 }
                 break;
-            case 4:
-                PlayerPrefs.SetInt("ComputerModel", 3);
+            case HighComputer:
+                PlayerPrefs.SetInt("ComputerModel", Computer.HighComputerNum);
                 LowComputerGo.SetActive(false);
                 MidComputerGo.SetActive(false);
                 HighComputerGo.SetActive(true);
                 break;
-            case 5:         //Cool Kuzi   5
+            case CoolKuzi:         //Cool Kuzi   5
                 PlayerPrefs.SetInt("CoolKuzi", 1);
                 property.Set("BasicCham", 3);
                 KuziGo.SetActive(true);
                 break;
-            case 6:         //Cool Shirt    6
+            case CoolShirt:         //Cool Shirt    6
                 PlayerPrefs.SetInt("CoolShirt", 1);
                 property.Set("BasicCham", 4);
                 ShirtGo.SetActive(true);
                 break;
-            case 7:         //Cool Shoe       7
+            case CoolShoe:         //Cool Shoe       7
                 PlayerPrefs.SetInt("CoolShoe", 1);
                 property.Set("BasicCham", 5);
                 ShoesGo.SetActive(true);
                 break;
-            case 8:         //Ring      8
+            case Ring:         //Ring      8
                 PlayerPrefs.SetInt("Ring", 1);
                 property.Set("BasicCham", 2);
                 RingGo.SetActive(true);
                 break;
-            case 9:         //Hat       9
+            case Hat:         //Hat       9
                 PlayerPrefs.SetInt("Hat", 1);
                 property.Set("BasicCham", 2);
                 HatGo.SetActive(true);

@@ -33,7 +33,7 @@ public class ExpressPoint : MonoBehaviour
     {
         int index = PlayerPrefs.GetInt(ExpressIndex);
 
-        for (int i = 1; i <= index; i++)
+        for (int i = firstIndex; i <= index; i++)
         {
             string date = ReturnExpressKey(ExpressDate, i);
             if (PlayerPrefs.HasKey(date))
@@ -67,7 +67,7 @@ public class ExpressPoint : MonoBehaviour
     {
         int index = PlayerPrefs.GetInt(ExpressIndex);
 
-        for (int i = 1; i <= index; i++)
+        for (int i = firstIndex; i <= index; i++)
         {
             string date = ReturnExpressKey(ExpressDate, i);
             if (PlayerPrefs.HasKey(date))
