@@ -193,9 +193,9 @@ public class Develop : MonoBehaviour
     {
         int numberAfterChange = PlayerPrefs.GetInt(Originality);
         numberAfterChange += value;
-        if (numberAfterChange > SLGTime_C_value)
+        if (numberAfterChange > 100)
         {
-            numberAfterChange = SLGTime_C_value;
+            numberAfterChange = 100;
         }
         if (numberAfterChange < 0)
         {
@@ -489,13 +489,13 @@ public class Develop : MonoBehaviour
     public void AddNewGameType1_OBtn()
     {
         int orig = PlayerPrefs.GetInt(Originality);
-        if (orig < SLGTime_C_value)
+        if (orig < 100)
         {
             CautionCanvas_Go.GetComponentInChildren<CautionCanvas>().ShowCaution(CautionCanvas_Go, "你的灵感还没到100%！");
         }
         else
         {
-            Develop.SetOriginality(-SLGTime_C_value);
+            Develop.SetOriginality(-100);
             PlayerPrefs.SetString(GameType1_InDev, Orign);
             PlayerPrefs.SetInt(DevProgressPage, 3);
             AddNewGameType1BG.SetActive(false);
