@@ -35,7 +35,7 @@ public class ChooseBtnController : MonoBehaviour {
 		return;
 		string CookTime="CookTime";
 		string CookHealth="CookHealth";
-		int num=PlayerPrefs.GetInt(CookTime);
+		int cookCount=PlayerPrefs.GetInt(CookTime);
 		int ThisAction=(int)(Property.Get("MaxAction")*0.7);
 		int ThisHealth=PlayerPrefs.GetInt(CookHealth);
 		property.Set("Action",ThisAction);
@@ -44,13 +44,13 @@ public class ChooseBtnController : MonoBehaviour {
 		money.SetMoney(-Money);
 		dayTimeWeek.SetTime(2,0);
 		NormalBtnAction(true,true,true,true);
-		num++;
-		PlayerPrefs.SetInt(CookTime,num);
-		if(num>=500)
+		cookCount++;
+		PlayerPrefs.SetInt(CookTime,cookCount);
+		if(cookCount>=500)
 		PlayerPrefs.SetInt(CookHealth,3);
-		else if(num>=150)
+		else if(cookCount>=150)
 		PlayerPrefs.SetInt(CookHealth,2);
-		else if(num>=30)
+		else if(cookCount>=30)
 		PlayerPrefs.SetInt(CookHealth,1);
 	}
 	public void EatWithAwei(){
@@ -402,12 +402,12 @@ public class ChooseBtnController : MonoBehaviour {
 		return;
 		if (ShowCaution(55,"Action"))
 		return;
-		int num=PlayerPrefs.GetInt("Art");
-		num=num/25;
-		if(num>15)
-		num=15;
+		int gain=PlayerPrefs.GetInt("Art");
+		gain=gain/25;
+		if(gain>15)
+		gain=15;
 		Develop.Set4PropertyMax("MaxArt",9);
-		Develop.Set4Property("Art",num);
+		Develop.Set4Property("Art",gain);
 		property.Set("Action",-55);
 		property.Set("Clean",-18);
 		property.Set("Healthy",-3);
@@ -419,12 +419,12 @@ public class ChooseBtnController : MonoBehaviour {
 		return;
 		if (ShowCaution(55,"Action"))
 		return;
-		int num=PlayerPrefs.GetInt("Music");
-		num=num/25;
-		if(num>15)
-		num=15;
+		int gain=PlayerPrefs.GetInt("Music");
+		gain=gain/25;
+		if(gain>15)
+		gain=15;
 		Develop.Set4PropertyMax("MaxMusic",9);
-		Develop.Set4Property("Music",num);
+		Develop.Set4Property("Music",gain);
 		property.Set("Action",-55);
 		property.Set("Clean",-18);
 		property.Set("Healthy",-3);
@@ -928,16 +928,16 @@ public class ChooseBtnController : MonoBehaviour {
 		transform.localScale=new Vector3(0,0,0);
 		rolldice.gameObject.transform.Find("Small").localScale=new Vector3(0,0,0);
 	}
-	IEnumerator WaitBig(int money1,RollDice rolldice){
+	IEnumerator WaitBig(int bet,RollDice rolldice){
 		yield return new WaitForSeconds(1.5f);
 		int num1=int.Parse(rolldice.Num1.text);
 		int num2=int.Parse(rolldice.Num2.text);
 		if(num1+num2>6){
 			ChatImage.ShowChat(ChatImageCanvas,"我",false,chatText,specialChatText);
-			money.SetMoney(money1);
+			money.SetMoney(bet);
 		}else{
 			ChatImage.ShowChat(ChatImageCanvas,"我",true,chatText,specialChatText);
-			money.SetMoney(-money1);
+			money.SetMoney(-bet);
 		}
 		this.transform.localScale=new Vector3(1,1,1);
 		rolldice.gameObject.transform.Find("Small").localScale=new Vector3(1,1,1);
@@ -954,16 +954,16 @@ public class ChooseBtnController : MonoBehaviour {
 		transform.localScale=new Vector3(0,0,0);
 		rolldice.gameObject.transform.Find("Big").localScale=new Vector3(0,0,0);
 	}
-	IEnumerator WaitSmall(int money1,RollDice rolldice){
+	IEnumerator WaitSmall(int bet,RollDice rolldice){
 		yield return new WaitForSeconds(1.5f);
 		int num1=int.Parse(rolldice.Num1.text);
 		int num2=int.Parse(rolldice.Num2.text);
 		if(num1+num2<=6){
 			ChatImage.ShowChat(ChatImageCanvas,"我",false,chatText,specialChatText);
-			money.SetMoney(money1);
+			money.SetMoney(bet);
 		}else{
 			ChatImage.ShowChat(ChatImageCanvas,"我",true,chatText,specialChatText);
-			money.SetMoney(-money1);
+			money.SetMoney(-bet);
 		}
 		this.transform.localScale=new Vector3(1,1,1);
 		rolldice.gameObject.transform.Find("Big").localScale=new Vector3(1,1,1);

@@ -22,9 +22,9 @@ public class AdvertiseMent : MonoBehaviour
     }
     void IfChangeDay()
     {
-        int index = PlayerPrefs.GetInt(ADDay);
+        int savedDay = PlayerPrefs.GetInt(ADDay);
         int day = DateTime.Now.Year * 10000 + DateTime.Now.Month * 100 + DateTime.Now.Day;
-        if (index != day)
+        if (savedDay != day)
         {
             PlayerPrefs.SetInt(ADCount, 0);
             PlayerPrefs.SetInt(ADDay, day);
@@ -95,9 +95,9 @@ public class AdvertiseMent : MonoBehaviour
     }
     void AdShowSuccess(string name)
     {
-        int index = PlayerPrefs.GetInt(ADCount);
+        int adCount = PlayerPrefs.GetInt(ADCount);
         money.SetMoney(100);
-        index++;
-        PlayerPrefs.SetInt(ADCount, index);
+        adCount++;
+        PlayerPrefs.SetInt(ADCount, adCount);
     }
 }

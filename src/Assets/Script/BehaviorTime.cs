@@ -9,9 +9,9 @@ public class BehaviorTime : MonoBehaviour
     }
     public static void AddTime(string time_Key)
     {
-        int index = Get(time_Key);
-        index += 1;
-        PlayerPrefs.SetInt(time_Key, index);
+        int count = Get(time_Key);
+        count += 1;
+        PlayerPrefs.SetInt(time_Key, count);
     }
     public static void Set(string time_Key,int value)
     {

@@ -193,7 +193,7 @@ public class Game : MonoBehaviour
         int GameAmount_ = PlayerPrefs.GetInt(Game.GameAmount);
         string key_ = "";
         string[] gameInfo_ = new string[0];
-        bool flag = false;
+        bool hasName = false;
         for (int gameIndex_ = 1; gameIndex_ <= GameAmount_; gameIndex_++)
         {
             key_ = GameInfo + gameIndex_;
@@ -203,7 +203,7 @@ public class Game : MonoBehaviour
                 if (gameInfo_[0] == name)
                 {
                     {
-                        flag = true;
+                        hasName = true;
                         break;
                     }
 
@@ -211,7 +211,7 @@ public class Game : MonoBehaviour
             }
         }
 
-        return flag;
+        return hasName;
     }
 
 

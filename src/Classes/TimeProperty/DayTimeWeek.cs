@@ -522,8 +522,8 @@ public class DayTimeWeek : MonoBehaviour
                     int scoreins = int.Parse(infos[2]);
                     int feeling = int.Parse(infos[3]);
                     int reward = int.Parse(infos[4]);
-                    int score = int.Parse(infos[5]);
-                    int level = int.Parse(infos[6]);
+                    int memberFeeling = int.Parse(infos[5]);
+                    int totalScore = int.Parse(infos[6]);
                     int gameProgress = PlayerPrefs.GetInt("GameProgress_InDev");
                     int finalprogress = PlayerPrefs.GetInt("GameFinalProgress");
                     int newPregress = workEfficiency + gameProgress;
@@ -537,15 +537,15 @@ public class DayTimeWeek : MonoBehaviour
                         }
                         PlayerPrefs.SetInt("GameProgress_InDev", newPregress);
                         //升级
-                        if (level < StudioInterviewInfo.MaxScore)
+                        if (totalScore < StudioInterviewInfo.MaxScore)
                         {
-                            level += scoreins;
-                            if (level > StudioInterviewInfo.MaxScore)
+                            totalScore += scoreins;
+                            if (totalScore > StudioInterviewInfo.MaxScore)
                             {
-                                level = StudioInterviewInfo.MaxScore;
+                                totalScore = StudioInterviewInfo.MaxScore;
                             }
                         }
-                        int newfeel = score + newFeeling - feeling;//对比上次的刷新减去这次的刷新应当是结果。
+                        int newfeel = memberFeeling + newFeeling - feeling;//对比上次的刷新减去这次的刷新应当是结果。
 
                         if (newfeel <= 0)
                         {
@@ -566,7 +566,7 @@ public class DayTimeWeek : MonoBehaviour
                                 }
                                 if (x == 6)
                                 {
-                                    infos[x] = level.ToString();
+                                    infos[x] = totalScore.ToString();
                                 }
                                 save += infos[x];
                                 if (x != infos.Length - 1)

@@ -80,11 +80,11 @@ public class Feeling : MonoBehaviour
 
     public static void FixTheFeelingBug()
     {
-        int youAmount = PlayerPrefs.GetInt(FeelingPeopleStatusKey(Feeling_You));
-        int haihuaAmout = PlayerPrefs.GetInt(FeelingPeopleStatusKey(Feeling_HaiHua));
-        int meiqiAmount = PlayerPrefs.GetInt(FeelingPeopleStatusKey(Feeling_MeiQi));
+        int youStatus = PlayerPrefs.GetInt(FeelingPeopleStatusKey(Feeling_You));
+        int haihuaStatus = PlayerPrefs.GetInt(FeelingPeopleStatusKey(Feeling_HaiHua));
+        int meiqiStatus = PlayerPrefs.GetInt(FeelingPeopleStatusKey(Feeling_MeiQi));
 
-        if(youAmount!=InHome && haihuaAmout !=InHome && meiqiAmount!=InHome)
+        if(youStatus!=InHome && haihuaStatus !=InHome && meiqiStatus!=InHome)
         {
             PlayerPrefs.SetInt(IfHaveGirl, 0);
            

@@ -96,30 +96,30 @@ public class Develop : MonoBehaviour
 
     void DevAbilityRelation()
     {
-        int needCoding = PlayerPrefs.GetInt(Coding);
-        int ca1 = 0;
-        if (needCoding >= 200 && needCoding < 500)
+        int coding = PlayerPrefs.GetInt(Coding);
+        int codingBonus = 0;
+        if (coding >= 200 && coding < 500)
         {
-            ca1 = 1;
+            codingBonus = 1;
         }
-        if (needCoding >= 500)
+        if (coding >= 500)
         {
-            ca1 = 2;
-        }
-
-
-        int ca2 = 0;
-        int ca = PlayerPrefs.GetInt("ComputerModel");
-        if (ca == Computer.MidComputerNum)
-        {
-            ca2 = 1;
-        }
-        if (ca == Computer.HighComputerNum)
-        {
-            ca2 = 2;
+            codingBonus = 2;
         }
 
-        int devAbi = BasicDevAbility + ca1 + ca2;
+
+        int computerBonus = 0;
+        int computerModel = PlayerPrefs.GetInt("ComputerModel");
+        if (computerModel == Computer.MidComputerNum)
+        {
+            computerBonus = 1;
+        }
+        if (computerModel == Computer.HighComputerNum)
+        {
+            computerBonus = 2;
+        }
+
+        int devAbi = BasicDevAbility + codingBonus + computerBonus;
         print("开发能力：" + devAbi);
         PlayerPrefs.SetInt(DevAbility, devAbi);
     }
@@ -255,16 +255,16 @@ public class Develop : MonoBehaviour
         {
             debugAbi = 2;
         }
-        int debugBug = (int)(bug / debugAbi);
-        int bugAfterDebug = bug - debugBug;
-        PlayerPrefs.SetInt(GameBug_InDev, debugBug);
+        int bugLeft = (int)(bug / debugAbi);
+        int bugFixed = bug - bugLeft;
+        PlayerPrefs.SetInt(GameBug_InDev, bugLeft);
 
 
         int score = PlayerPrefs.GetInt(GameScore_InDev);
-        int scoreAfterDebug = ScoreWithBug(score, -bugAfterDebug);
+        int scoreAfterDebug = ScoreWithBug(score, -bugFixed);
         PlayerPrefs.SetInt(GameScore_InDev, scoreAfterDebug);
 
-        print("编程：" + coding + "/修复bug:" + bugAfterDebug + "/修复能力：" + debugAbi);
+        print("编程：" + coding + "/修复bug:" + bugFixed + "/修复能力：" + debugAbi);
 
     }
 
@@ -307,10 +307,10 @@ public class Develop : MonoBehaviour
             scoreAfterAdd = (int)(copyDecrease * scoreAfterAdd);
         }
 
-        int scoreIndex = scoreBeforeAdd + scoreAfterAdd;
-        scoreIndex = ScoreWithBug(scoreIndex, addAmount);
+        int newScore = scoreBeforeAdd + scoreAfterAdd;
+        newScore = ScoreWithBug(newScore, addAmount);
 
-        PlayerPrefs.SetInt(GameScore_InDev, scoreIndex);
+        PlayerPrefs.SetInt(GameScore_InDev, newScore);
 
     }
 

@@ -18,7 +18,7 @@ public class PeopleAi : MonoBehaviour
     }
     public void ShowAi()
     {
-        string Week = DayTimeWeek.GetWeek();
+        string today = DayTimeWeek.GetWeek();
         if (TimeNotShow.Length == 0)//特殊情况
         {
             int time = DayTimeWeek.GetTime_H();
@@ -62,7 +62,7 @@ public class PeopleAi : MonoBehaviour
             int start = int.Parse(TimeNotShow[j].Split('/')[1]);
             int end = int.Parse(TimeNotShow[j].Split('/')[2]);
             int time = DayTimeWeek.GetTime_H();
-            if (week == Week && time >= start && time < end)
+            if (week == today && time >= start && time < end)
             {
                 for (int x = 0; x < transform.childCount; x++)
                 {
@@ -77,19 +77,19 @@ public class PeopleAi : MonoBehaviour
             }
             for (int i = 0; i < TimeForBehaviorStart.Length; i++)
             {
-                int start1 = TimeForBehaviorStart[i];
-                int end2 = TimeForBehaviorEnd[i];
+                int behaviorStart = TimeForBehaviorStart[i];
+                int behaviorEnd = TimeForBehaviorEnd[i];
                 bool ifNeedShow = false;
-                if (start1 < end2)
+                if (behaviorStart < behaviorEnd)
                 {
-                    if (time >= start1 && time < end2)
+                    if (time >= behaviorStart && time < behaviorEnd)
                     {
                         ifNeedShow = true;
                     }
                 }
-                if (start1 > end2)
+                if (behaviorStart > behaviorEnd)
                 {
-                    if (time >= start1 && time <= 24 || (time < end2 && time >= 0))
+                    if (time >= behaviorStart && time <= 24 || (time < behaviorEnd && time >= 0))
                     {
                         ifNeedShow = true;
                     }

@@ -10,10 +10,10 @@ public class GameInfo : MonoBehaviour
     public GameObject ConfirmPriceBg;
     public void ChangePrice()
     {
-            string texts = PriceInput.text;
-            if (texts == "") { texts = "0"; }
-            Game.SetGameOneInfoValue(key, 5, texts);
-            PriceText.text = texts;
+            string price = PriceInput.text;
+            if (price == "") { price = "0"; }
+            Game.SetGameOneInfoValue(key, 5, price);
+            PriceText.text = price;
 
             ConfirmPriceBg.SetActive(false);
     }

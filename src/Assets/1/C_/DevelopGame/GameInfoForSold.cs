@@ -38,15 +38,15 @@ public class GameInfoForSold : MonoBehaviour
 
             if (userPrice <= maxPrice / 2)
             {
-                string[] text0 = new string[1] { "哦？哈哈不错~卖给我吧卖给我吧~" };
-                ChatImage.ChatNormalInIndex(ChatImageCanvas, "发行商", text0, 0);
+                string[] chatText = new string[1] { "哦？哈哈不错~卖给我吧卖给我吧~" };
+                ChatImage.ChatNormalInIndex(ChatImageCanvas, "发行商", chatText, 0);
                 Instantiate(FlashAfterAcitve);
                 ContactPublisher.GetComponent<ShowVerticalLayOut>().ifSpread = false;
             }
             else if (userPrice > maxPrice / 2)
             {
-                string[] text0 = new string[1] { "恩...好吧好吧...价格还行吧就这样吧~" };
-                ChatImage.ChatNormalInIndex(ChatImageCanvas, "发行商", text0, 0);
+                string[] chatText = new string[1] { "恩...好吧好吧...价格还行吧就这样吧~" };
+                ChatImage.ChatNormalInIndex(ChatImageCanvas, "发行商", chatText, 0);
                 Instantiate(FlashAfterAcitve);
                 ContactPublisher.GetComponent<ShowVerticalLayOut>().ifSpread = false;
             }
@@ -55,14 +55,14 @@ public class GameInfoForSold : MonoBehaviour
         }
         else if(userPrice <= maxPrice * 2)
         {
-            string[] text0 = new string[1] { "不行啦~感觉不值这么多钱~" };
-            ChatImage.ChatNormalInIndex(ChatImageCanvas, "发行商", text0, 0);
+            string[] chatText = new string[1] { "不行啦~感觉不值这么多钱~" };
+            ChatImage.ChatNormalInIndex(ChatImageCanvas, "发行商", chatText, 0);
             ContactPublisher.GetComponent<ShowVerticalLayOut>().ifSpread = false;
         }
         else if(userPrice > maxPrice * 2)
         {
-            string[] text0 = new string[1] { "恩？你疯了？觉得我很闲吗？" };
-            ChatImage.ChatNormalInIndex(ChatImageCanvas, "发行商", text0, 0);
+            string[] chatText = new string[1] { "恩？你疯了？觉得我很闲吗？" };
+            ChatImage.ChatNormalInIndex(ChatImageCanvas, "发行商", chatText, 0);
             PlayerPrefs.SetInt("PublisherInMad", 1);
             ContactPublisher.GetComponent<ShowVerticalLayOut>().ifSpread = false;
         }

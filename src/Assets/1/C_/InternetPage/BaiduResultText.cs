@@ -12,18 +12,18 @@ public class BaiduResultText : MonoBehaviour {
     public void Search()
     {
         String searchText = SearchText.text;
-        foreach(Text text in Keywords.GetComponentsInChildren<Text>())
+        foreach(Text keywordText in Keywords.GetComponentsInChildren<Text>())
         {
-            if(text.text ==searchText)
+            if(keywordText.text ==searchText)
             {
-                foreach (Text text1 in Results.GetComponentsInChildren<Text>())
+                foreach (Text resultText in Results.GetComponentsInChildren<Text>())
                 {
-                    if(text1.name==text.name)
+                    if(resultText.name==keywordText.name)
                     {
-                        text1.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
+                        resultText.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
                     }
                     else
-                        text1.transform.localScale = new Vector3(0f, 0f, 0f);
+                        resultText.transform.localScale = new Vector3(0f, 0f, 0f);
 
                     
                     

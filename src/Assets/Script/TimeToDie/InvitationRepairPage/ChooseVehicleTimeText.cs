@@ -38,12 +38,12 @@ public class ChooseVehicleTimeText : MonoBehaviour
         //someway only for outdoor
         if (!SceneManager.GetActiveScene().name.Contains("Home"))
         {
-            string scene = PlayerPrefs.GetString(OutDoorWay);
-            if (ChooseBtn.name != scene)
+            string lastWay = PlayerPrefs.GetString(OutDoorWay);
+            if (ChooseBtn.name != lastWay)
             {
                 DisableBtn(CantUseBG);
             }
-            print(scene);
+            print(lastWay);
         }
     }
 

@@ -28,16 +28,16 @@ public class Plugin : MonoBehaviour
         int[] BPlugNumArr = {FindPRGBPlug,FindSLGBPlug,FindSGBPlug};
         int[] APlugNumArr = {FindPRGAPlug,FindSLGAPlug,FindSGAPlug};
         
-        float CPlugRate = 0.0002f * Coding;
+        float APlugRate = 0.0002f * Coding;
         float BPlugRate = 0.001f * Coding;
-        float APlugRate = 0.003f * Coding;
+        float CPlugRate = 0.003f * Coding;
 
         string RPGPlugLevel = PlayerPrefs.GetString(RPGPlug);
         string SLGPlugLevel = PlayerPrefs.GetString(SLGPlug);
         string SGPlugLevel = PlayerPrefs.GetString(SGPlug);
 
         
-        if(Random.value <= CPlugRate){
+        if(Random.value <= APlugRate){
             //获得A的插件
             SearchPlugNum = APlugNumArr[Random.Range(0,3)];
             if((SearchPlugNum == FindPRGAPlug && RPGPlugLevel == LevelS) || (SearchPlugNum == FindSLGAPlug && SLGPlugLevel == LevelS) || (SearchPlugNum == FindSGAPlug && SGPlugLevel == LevelS)){
@@ -59,7 +59,7 @@ public class Plugin : MonoBehaviour
                     SearchPlugNum = FindOldPlug;
                 }
             }
-        }else if(Random.value <= APlugRate){
+        }else if(Random.value <= CPlugRate){
             //获得C的插件
             SearchPlugNum = CPlugNumArr[Random.Range(0,3)];
             if(SearchPlugNum == FindPRGCPlug){
