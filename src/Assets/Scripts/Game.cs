@@ -202,11 +202,8 @@ public class Game : MonoBehaviour
                 gameInfo_ = PlayerPrefs.GetString(key_).Split('/');
                 if (gameInfo_[0] == name)
                 {
-                    {
-                        hasName = true;
-                        break;
-                    }
-
+                    hasName = true;
+                    break;
                 }
             }
         }

@@ -33,14 +33,13 @@ public class StudiosTop10 : MonoBehaviour
             rank.text = (i + 1).ToString();
             string key = sortDic.Keys.ToList()[i];
             int fans = sortDic.Values.ToList()[i];
-            string fanst = fans.ToString();
             if (key.Contains('/'))
             {
                 key = key.Replace("/", "");
                 RawImage.GetComponent<Outline>().enabled = true;
             }
             RawImage.GetChild(1).GetComponent<Text>().text = key;
-            RawImage.GetChild(2).GetComponent<Text>().text = fanst;
+            RawImage.GetChild(2).GetComponent<Text>().text = fans.ToString();
         }
 
     }

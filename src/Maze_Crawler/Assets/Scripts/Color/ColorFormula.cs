@@ -4,6 +4,6 @@ using UnityEngine;
 public class ColorFormula{
 	//将0-255的RGB色彩空间转换为0-1的
 	public static Color Term255(int r,int g,int b,int a){
-		return new Color((float)r/255f, (float)g/255f,(float)b/255f,a);
+		return new Color(r/255f, g/255f,b/255f,a);
 	} 
 }
